@@ -458,7 +458,7 @@ namespace ClientLogic
             // 关闭可能存在的战斗提示框
             GuiManager.Instance.Close(MessageBoxS.GuiName);
 
-            VictorySpoilsGui gui = (VictorySpoilsGui)GuiManager.Instance.Open(VictorySpoilsGui.GuiName);
+            CombatEndGui gui = (CombatEndGui)GuiManager.Instance.Open(CombatEndGui.GuiName);
             gui.SetGameInfo(e);
         }
 

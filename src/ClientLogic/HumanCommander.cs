@@ -1,0 +1,11 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using Common;
+
+namespace ClientLogic
+{
+    public class HumanCommander : Commander
+    {
+    }
+}

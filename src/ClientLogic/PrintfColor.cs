@@ -1,0 +1,8 @@
+
+namespace ClientLogic
+{
+    public enum PrintfColor
+    {
+        Red,
+    }
+}

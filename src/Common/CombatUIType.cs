@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using ClientLogic;
+
+namespace Common
+{
+    public enum CombatUIType
+    {
+        INSTANCE,
+        TUTORIAL,
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using ClientLogic;
+
+namespace Common
+{
+    public enum EventType
+    {
+        EventMiddle,
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using ClientLogic;
+
+namespace Common
+{
+    public enum ItemGainSource
+    {
+        WENJUAN,
+        INSTANCE,
+        STORY,
+    }
+}

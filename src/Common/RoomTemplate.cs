@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using ClientLogic;
+
+namespace Common
+{
+    public class RoomTemplate
+    {
+        public string Chapter { get; set; }
+
+        public string WinDesc { get; set; }
+    }
+}

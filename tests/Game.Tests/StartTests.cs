@@ -1,0 +1,86 @@
+using System.Linq;
+using ClientLogic;
+using Common;
+using Example;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in is one static world, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void StartShowsLoginThenTheLoginButtonShowsHomeWithItsFourButtons()
+        {
+            GameHost host = GameHost.Boot();
+            Assert.NotNull(Global.MainMeManager.MainPlayer);
+            Assert.True(GuiManager.Instance.GetGui(Login.GuiName).IsOpened);
+            Assert.Contains("进入游戏", host.Show("UI/Login"));
+
+            host.Click("UI/Login/myLoginBtn");
+
+            Assert.Equal("Main", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+            Assert.Null(GuiManager.Instance.GetGui(Login.GuiName));
+            string home = host.Show("UI");
+            Assert.DoesNotContain("Login", home);
+            foreach (string button in new[] { "myChapterBtn", "myFleetBtn", "myShopBtn", "myRouteBtn" })
+            {
+                Assert.Contains(button, home);
+            }
+            // The start object and the UI root survive the scene change.
+            Assert.NotNull(GameObject.Find("GameMain"));
+        }
+
+        [Fact]
+        public void JobsRunOnceAfterTheirDelayOnTheStartObjectsFrames()
+        {
+            GameHost host = GameHost.Boot();
+            int runs = 0;
+            JobManager.Instance.AddJobEventHandler(0.1f, ob => runs++);
+            host.Frame();
+            Assert.Equal(0, runs);
+            host.Wait(0.2f);
+            Assert.Equal(1, runs);
+        }
+    }
+
+    public class TimeManagerTests
+    {
+        [Fact]
+        public void ElapsedTimeIsNeverNegative()
+        {
+            GameHost.Boot();
+            Assert.Equal(0, TimeManager.Instance.CalcTimeElapsed(TimeManager.Instance.GetTime() + 300));
+            long start = TimeManager.Instance.GetTime();
+            Engine.RunFrame(0.5f);
+            Assert.Equal(0.5f, TimeManager.Instance.CalcTimeElapsed(start), 2);
+        }
+
+        [Fact]
+        public void SystemTimeNeverGoesBack()
+        {
+            TimeManager manager = new TimeManager();
+            long later = manager.GetSystemTime() + 60000;
+            typeof(TimeManager).GetField("PreTime", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(manager, later);
+            Assert.Equal(later, manager.GetSystemTime());
+        }
+    }
+
+    public class RainbowTests
+    {
+        [Theory]
+        [InlineData(0.25f, 0.5f, 1f, 0f)]
+        [InlineData(0.5f, 0f, 1f, 1f)]
+        [InlineData(1f, 1f, 0f, 0f)]
+        [InlineData(2f, 1f, 0f, 0f)]
+        public void HueWheelPoints(float progress, float r, float g, float b)
+        {
+            Color color = ScrollIndexCallback1.Rainbow(progress);
+            Assert.Equal(new[] { r, g, b }, new[] { color.r, color.g, color.b });
+        }
+    }
+}
