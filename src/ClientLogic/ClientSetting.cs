@@ -1,68 +1,86 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using Common;
-
 namespace ClientLogic
 {
+    /// <summary>
+    /// The player's settings. The int flags store 1 for on.
+    /// </summary>
     public class ClientSetting
     {
         public PlayMode PlayMode { get; set; }
 
-        public bool DisplayMusic { get; set; }
+        private bool displayMusic = true;
 
-        public bool DisplaySound { get; set; }
+        /// <summary>
+        /// A change raises MusicSettingChange, which the battle clears once it has handled it.
+        /// </summary>
+        public bool DisplayMusic
+        {
+            get { return displayMusic; }
+            set
+            {
+                if (displayMusic != value)
+                {
+                    displayMusic = value;
+                    MusicSettingChange = true;
+                }
+            }
+        }
+
+        public bool DisplaySound { get; set; } = true;
 
         public bool MusicSettingChange { get; set; }
 
-        public bool ShowTutorial { get; set; }
+        public bool ShowTutorial { get; set; } = true;
 
-        public int attackCheck { get; set; }
+        public int attackCheck { get; set; } = 1;
 
-        public int showShipHp { get; set; }
+        public int showShipHp { get; set; } = 1;
 
-        public int showShipName { get; set; }
+        public int showShipName { get; set; } = 1;
 
-        public int showShipType { get; set; }
+        public int showShipType { get; set; } = 1;
+
+        public bool useModel { get; set; }
+
+        public bool doubleConfirm { get; set; }
 
         public bool UseModel()
         {
-            throw new System.NotImplementedException();
+            return useModel;
         }
 
         public bool IsDoubleConfirm()
         {
-            throw new System.NotImplementedException();
+            return doubleConfirm;
         }
 
         public void ChangeAttackCheck(bool value)
         {
-            throw new System.NotImplementedException();
+            attackCheck = value ? 1 : 0;
         }
 
         public void ChangeMoveModel(bool value)
         {
-            throw new System.NotImplementedException();
+            doubleConfirm = value;
         }
 
         public void ChangeUseModel(bool value)
         {
-            throw new System.NotImplementedException();
+            useModel = value;
         }
 
         public void ChangeShowShipHp(bool value)
         {
-            throw new System.NotImplementedException();
+            showShipHp = value ? 1 : 0;
         }
 
         public void ChangeShowShipName(bool value)
         {
-            throw new System.NotImplementedException();
+            showShipName = value ? 1 : 0;
         }
 
         public void ChangeShowTypeName(bool value)
         {
-            throw new System.NotImplementedException();
+            showShipType = value ? 1 : 0;
         }
     }
 }

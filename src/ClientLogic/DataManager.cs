@@ -1,12 +1,7 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using Common;
-
 namespace ClientLogic
 {
     public class DataManager
     {
-        public ClientSetting ClientSeting { get; set; }
+        public ClientSetting ClientSeting { get; set; } = new ClientSetting();
     }
 }

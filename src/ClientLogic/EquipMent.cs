@@ -1,14 +1,12 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using Common;
-
 namespace ClientLogic
 {
+    /// <summary>
+    /// What one slot of a ship holds.
+    /// </summary>
     public class EquipMent
     {
         public Equip Equip { get; set; }
 
-        public int EquipNum { get; set; }
+        public int EquipNum { get { return Equip.Amount; } }
     }
 }

@@ -5,7 +5,7 @@ using UnityEngine;
 namespace ClientLogic
 {
     /// <summary>
-    /// The start: sets up the player, then shows the login scene. Its frames run the delayed
+    /// The start: loads the save (or a new player), then shows the login scene. Its frames run the delayed
     /// jobs and the coroutines of code that is not a MonoBehaviour.
     /// </summary>
     public class GameMain : MonoBehaviour
@@ -17,7 +17,7 @@ namespace ClientLogic
             Instance = this;
             DontDestroyOnLoad(gameObject);
             Global.MainMeManager = new MeManager();
-            Global.MainMeManager.Player = new Player();
+            Global.MainMeManager.Player = MyGameSaveD.Instance.LoadAllData();
         }
 
         private void Start()

@@ -19,9 +19,15 @@ namespace ClientLogic
             throw new System.NotImplementedException();
         }
 
-        public Role GenerateRole(bool b, RoleCreateInfo info)
+        /// <summary>
+        /// A new ship from the role table; it belongs to no player until one takes it. Every
+        /// caller passes false for isEnemy.
+        /// </summary>
+        public Role GenerateRole(bool isEnemy, RoleCreateInfo info)
         {
-            throw new System.NotImplementedException();
+            Role role = new Role(RoleDataD.Instance.GetRoleTemplate(info.ClassId), info.Level);
+            role.Exp = info.Exp;
+            return role;
         }
     }
 }

@@ -1,44 +1,74 @@
 using System;
 using System.Collections.Generic;
-using UnityEngine;
+using System.Linq;
 using Common;
 
 namespace ClientLogic
 {
+    /// <summary>
+    /// A ship: its values come from its RoleTemplate, plus what its slots hold (keyed 0 to 3),
+    /// each piece counting once.
+    /// </summary>
     public class Role
     {
         public event Action OnEquipUpdated;
 
-        public int Id { get; set; }
+        public Role(RoleTemplate template, int level)
+        {
+            RoleTemplate = template;
+            Level = level;
+            myEquipMents = new Dictionary<int, EquipMent>();
+            Hp = MaxHp;
+        }
 
-        public string Name { get; set; }
+        public RoleTemplate RoleTemplate { get; set; }
 
-        public string TypeName { get; set; }
+        public int Id { get { return RoleTemplate.ClassID; } }
+
+        public string Name { get { return RoleTemplate.Name; } }
+
+        public string TypeName { get { return RoleDataD.Instance.GetRoleTypeTemplate(RoleTemplate.Rtype).Name; } }
 
         public int Level { get; set; }
 
+        public int Exp { get; set; }
+
         public int Hp { get; set; }
 
-        public int MaxHp { get; set; }
+        public int MaxHp { get { return RoleTemplate.Hp + EquipSum(t => t.Hp); } }
 
-        public int Defend { get; set; }
+        public int Defend { get { return RoleTemplate.Defend + EquipSum(t => t.Defend); } }
 
-        public int Move { get; set; }
+        public int Move { get { return RoleTemplate.Move; } }
 
-        public int Load { get; set; }
+        public int Load { get { return RoleTemplate.Load + EquipSum(t => t.Load); } }
 
-        public int FuelCost { get; set; }
+        public int FuelCost { get { return RoleTemplate.FuelCost; } }
 
-        public int DestoryExp { get; set; }
+        public int DestoryExp { get { return RoleTemplate.DestoryExp; } }
 
-        public TeamType TeamType { get; set; }
+        // The fleets this ship may join.
+        public TeamType TeamType { get { return RoleTemplate.TeamType; } }
 
         public Unit CombatUnit { get; set; }
 
         public Player myPlayer { get; set; }
 
-        public Dictionary<int, EquipMent> myEquipMents { get; set; }
+        public Dictionary<int, EquipMent> myEquipMents { get; private set; }
 
-        public List<int> equipTypes { get; set; }
+        public List<int> equipTypes { get { return RoleTemplate.EquipTypes; } }
+
+        public void EquipUpdated()
+        {
+            if (OnEquipUpdated != null)
+            {
+                OnEquipUpdated();
+            }
+        }
+
+        private int EquipSum(Func<EquipTemplate, int> value)
+        {
+            return myEquipMents.Values.Sum(e => value(e.Equip.EquipTemplate) * e.Equip.Amount);
+        }
     }
 }

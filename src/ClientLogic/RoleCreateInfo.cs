@@ -1,15 +1,16 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using Common;
-
 namespace ClientLogic
 {
     public class RoleCreateInfo
     {
-        public RoleCreateInfo(string roleClassId, int level, int x)
+        public int ClassId;
+        public int Level;
+        public int Exp;
+
+        public RoleCreateInfo(string roleClassId, int level, int exp)
         {
-            throw new System.NotImplementedException();
+            ClassId = int.Parse(roleClassId);
+            Level = level;
+            Exp = exp;
         }
     }
 }

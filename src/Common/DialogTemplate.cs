@@ -1,12 +1,15 @@
-using System;
 using System.Collections.Generic;
-using UnityEngine;
-using ClientLogic;
 
 namespace Common
 {
+    /// <summary>
+    /// A story or dialog page. Next 0 ends the chain, ApplyScript 0 runs no script; button i
+    /// shows Action[i] and gives the bonus group Bonus[i].
+    /// </summary>
     public class DialogTemplate
     {
+        public int Id { get; set; }
+
         public string Name { get; set; }
 
         public string Content { get; set; }

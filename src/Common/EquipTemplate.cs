@@ -1,14 +1,7 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using ClientLogic;
-
 namespace Common
 {
     public class EquipTemplate : PropertyTemplate
     {
-        public string Name { get; set; }
-
         public int Icon { get; set; }
 
         public int Quality { get; set; }
@@ -29,9 +22,24 @@ namespace Common
 
         public int Ammo { get; set; }
 
+        public int Attack { get; set; }
+
+        public int Cost { get; set; }
+
+        public int RangeMin { get; set; }
+
+        public int RangeMax { get; set; }
+
+        public int Shots { get; set; }
+
+        public int Weight { get; set; }
+
+        // The first main chapter whose shop sells it; 0 for none.
+        public int ShopChapter { get; set; }
+
         public bool IsAttackEquip()
         {
-            throw new System.NotImplementedException();
+            return Attack > 0;
         }
     }
 }

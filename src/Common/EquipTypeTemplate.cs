@@ -1,12 +1,9 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using ClientLogic;
-
 namespace Common
 {
     public class EquipTypeTemplate
     {
+        public int Id { get; set; }
+
         public string Name { get; set; }
     }
 }

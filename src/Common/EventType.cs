@@ -1,12 +1,9 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using ClientLogic;
-
 namespace Common
 {
     public enum EventType
     {
         EventMiddle,
+        // The last event of its sub-chapter.
+        EventEnd,
     }
 }

@@ -1,12 +1,20 @@
 using System;
 using System.Collections.Generic;
-using UnityEngine;
+using System.Linq;
+using System.Text.Json.Serialization;
 using ClientLogic;
 
 namespace Common
 {
+    /// <summary>
+    /// The player's state: resources, equipment, fleets, chapters, voyages and guides.
+    /// OnItemUpdated fires on every change of amounts, OnRoleUpdated on every change of ships.
+    /// </summary>
     public class Player
     {
+        // Ships a fleet holds at most.
+        public const int MaxFleetCount = 6;
+
         public event Action OnItemUpdated;
 
         public event Action OnRoleUpdated;
@@ -15,15 +23,18 @@ namespace Common
 
         public RoomType MyRoomType { get; set; }
 
+        // The fleet that fights the next battle.
         public TeamType myTeamType { get; set; }
 
         public int MyEventId { get; set; }
 
         public int MyEscortEventId { get; set; }
 
-        public int MainChapter { get; set; }
+        public int MyMapId { get; set; }
 
-        public int SubChapter { get; set; }
+        public int MainChapter { get; set; } = 1;
+
+        public int SubChapter { get; set; } = 1;
 
         public int MyCompletedMainChapter { get; set; }
 
@@ -39,23 +50,48 @@ namespace Common
 
         public CombatUIType combatUIType { get; set; }
 
-        public int MyMainToHomeCost { get; set; }
+        // Per-ship fuel factor of a move while the fleet is away: the current main chapter.
+        public int MyMainToHomeCost { get { return MainChapter; } }
 
-        public int MyEscortToHomeCost { get; set; }
+        public int MyEscortToHomeCost { get { return MainChapter; } }
 
-        public List<int> completedEvents { get; set; }
+        public Dictionary<int, int> myItems { get; set; } = new Dictionary<int, int>();
 
-        public List<Role> myRoles { get; set; }
+        // Unfitted equipment, keyed by class id.
+        // Saved apart by MyGameSaveD.
+        [JsonIgnore]
+        public Dictionary<int, Equip> myEquips { get; set; } = new Dictionary<int, Equip>();
 
-        public List<Role> myGuardRoles { get; set; }
+        public List<int> completedEvents { get; set; } = new List<int>();
 
-        public List<Role> myBackupRoles { get; set; }
+        public HashSet<int> myCombatFlags { get; set; } = new HashSet<int>();
 
-        public Dictionary<int, long> myRouteTime { get; set; }
+        // Saved apart by MyGameSaveD.
+        [JsonIgnore]
+        public List<Role> myRoles { get; set; } = new List<Role>();
+
+        // Saved apart by MyGameSaveD.
+        [JsonIgnore]
+        public List<Role> myGuardRoles { get; set; } = new List<Role>();
+
+        // Saved apart by MyGameSaveD.
+        [JsonIgnore]
+        public List<Role> myBackupRoles { get; set; } = new List<Role>();
+
+        // Route id to its start time in DateTime ticks.
+        public Dictionary<int, long> myRouteTime { get; set; } = new Dictionary<int, long>();
+
+        // Saved apart by MyGameSaveD.
+        [JsonIgnore]
+        public Dictionary<int, List<Role>> myRouteRoles { get; set; } = new Dictionary<int, List<Role>>();
+
+        public HashSet<string> myCompletedGroupGuides { get; set; } = new HashSet<string>();
+
+        public HashSet<string> myCompletedTempGuides { get; set; } = new HashSet<string>();
 
         public int GetMapID()
         {
-            throw new System.NotImplementedException();
+            return MyMapId;
         }
 
         public bool CanMoveByUI()
@@ -65,52 +101,76 @@ namespace Common
 
         public void OnMissionBattleBeging(int mapId)
         {
-            throw new System.NotImplementedException();
+            LogUtils.Info("battle begins: " + mapId);
         }
 
         public void OnMissionBattleCompleted(int mapId)
         {
-            throw new System.NotImplementedException();
+            LogUtils.Info("battle won: " + mapId);
         }
 
         public void OnMissionBattleFailed(int mapId, string failedCause)
         {
-            throw new System.NotImplementedException();
+            LogUtils.Info("battle lost: " + mapId + " " + failedCause);
         }
 
         public void OnMissionEventFailed(int eventId, string failedCause)
         {
-            throw new System.NotImplementedException();
+            LogUtils.Info("event failed: " + eventId + " " + failedCause);
         }
 
         public void AddCompletedEvent(int mapId)
         {
-            throw new System.NotImplementedException();
+            if (!completedEvents.Contains(mapId))
+            {
+                completedEvents.Add(mapId);
+            }
         }
 
         public void ClearCombatFlag()
         {
-            throw new System.NotImplementedException();
+            myCombatFlags.Clear();
         }
 
         public void ClearCompletedEvent()
         {
-            throw new System.NotImplementedException();
+            completedEvents.Clear();
         }
 
+        /// <summary>
+        /// Starts the current chapter over: its events, flags and fleet positions are cleared.
+        /// </summary>
         public void ResetChapter()
         {
-            throw new System.NotImplementedException();
+            MyEventId = 0;
+            MyEscortEventId = 0;
+            ClearCombatFlag();
+            ClearCompletedEvent();
         }
 
+        /// <summary>
+        /// The amount as shown: ten thousand and more in 万.
+        /// </summary>
         public string GetPropertyAmountDesc(int propertyId)
         {
-            throw new System.NotImplementedException();
+            int amount = GetPropertyAmount(propertyId);
+            return amount < 10000 ? amount.ToString() : string.Format("{0:0.#}万", Math.Floor(amount / 1000.0) / 10);
         }
 
+        /// <summary>
+        /// An item's amount, or the pieces of an equipment owned, fitted ones included.
+        /// </summary>
         public int GetPropertyAmount(int propertyId)
         {
-            throw new System.NotImplementedException();
+            if (PropertyD.Instance.IsEquip(propertyId))
+            {
+                Equip equip;
+                int fitted = AllRoles().SelectMany(r => r.myEquipMents.Values).Where(e => e.Equip.ClassId == propertyId).Sum(e => e.EquipNum);
+                return fitted + (myEquips.TryGetValue(propertyId, out equip) ? equip.Amount : 0);
+            }
+            int amount;
+            myItems.TryGetValue(propertyId, out amount);
+            return amount;
         }
 
         public List<int> GetSignTutorial()
@@ -120,27 +180,42 @@ namespace Common
 
         public bool HasNewRoleInfo()
         {
-            throw new System.NotImplementedException();
+            return HasNewRoleMainInfo() || HasNewRoleGuardInfo();
         }
 
+        /// <summary>
+        /// True when a main-fleet ship has an empty slot that owned equipment fits.
+        /// </summary>
         public bool HasNewRoleMainInfo()
         {
-            throw new System.NotImplementedException();
+            return myRoles.Any(CanFillSlot);
         }
 
         public bool HasNewRoleGuardInfo()
         {
-            throw new System.NotImplementedException();
+            return myGuardRoles.Any(CanFillSlot);
         }
 
+        /// <summary>
+        /// True when an owned ship meets its promotion's level and materials.
+        /// </summary>
         public bool HasNewRoleTransfer()
         {
-            throw new System.NotImplementedException();
+            foreach (Role role in AllRoles())
+            {
+                RoleTransferTemplate template = RoleTransferD.Instance.GetRoleTransferTemplate(role.Id);
+                if (template != null && role.Level >= template.NeedLevel
+                    && template.NeedItem.All(need => GetPropertyAmount(need[0]) >= need[1]))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         public bool HasNewShopRole()
         {
-            throw new System.NotImplementedException();
+            return GetCanBuyRoleList().Count > 0;
         }
 
         public bool CanGuideRepair()
@@ -155,92 +230,244 @@ namespace Common
 
         public bool isCompletedGroupGuide(string group)
         {
-            throw new System.NotImplementedException();
+            return myCompletedGroupGuides.Contains(group);
         }
 
         public bool isIsCompletedTempGuide(string guide)
         {
-            throw new System.NotImplementedException();
+            return myCompletedTempGuides.Contains(guide);
         }
 
         public void addCompletedTempGuide(string guide)
         {
-            throw new System.NotImplementedException();
+            myCompletedTempGuides.Add(guide);
         }
 
+        /// <summary>
+        /// Items, equipment or ships of a bonus go into the baggage; a ship joins the reserve.
+        /// </summary>
         public void BonusToBaggage(BonusD.BonusData bonus, ItemGainSource source)
         {
-            throw new System.NotImplementedException();
+            if (bonus.type == BonusType.Role || bonus.type == BonusType.RType)
+            {
+                for (int i = 0; i < bonus.num; i++)
+                {
+                    AddRole(Singleton<GameRoleManager>.getInstance().GenerateRole(false, new RoleCreateInfo(bonus.id.ToString(), 1, 0)));
+                }
+                return;
+            }
+            AddProperty(bonus.id, bonus.num);
         }
 
         public void CostItem(TacticalEquipType type, int amount, ItemCostSource source)
         {
-            throw new System.NotImplementedException();
+            AddProperty((int)type, -amount);
         }
 
+        /// <summary>
+        /// A fleet is away from home while it is on a chapter's event.
+        /// </summary>
         public bool IsInHome(RoleActiveType type)
         {
-            throw new System.NotImplementedException();
+            return (type == RoleActiveType.Main ? MyEventId : MyEscortEventId) == 0;
         }
 
+        /// <summary>
+        /// A ship of the fleet goes back to the reserve; any other ship joins the fleet, unless it
+        /// is full.
+        /// </summary>
         public bool RoleActive(Role role, RoleActiveType type)
         {
-            throw new System.NotImplementedException();
+            List<Role> fleet = type == RoleActiveType.Main ? myRoles : myGuardRoles;
+            if (fleet.Contains(role))
+            {
+                fleet.Remove(role);
+                myBackupRoles.Add(role);
+            }
+            else
+            {
+                if (fleet.Count >= MaxFleetCount)
+                {
+                    return false;
+                }
+                myRoles.Remove(role);
+                myGuardRoles.Remove(role);
+                myBackupRoles.Remove(role);
+                fleet.Add(role);
+            }
+            RoleUpdated();
+            return true;
         }
 
+        /// <summary>
+        /// Spends the promotion's materials and turns the ship into its ToRole.
+        /// </summary>
         public void TransferRole(Role role)
         {
-            throw new System.NotImplementedException();
+            RoleTransferTemplate template = RoleTransferD.Instance.GetRoleTransferTemplate(role.Id);
+            foreach (List<int> need in template.NeedItem)
+            {
+                AddProperty(need[0], -need[1]);
+            }
+            role.RoleTemplate = RoleDataD.Instance.GetRoleTemplate(template.ToRole);
+            role.Hp = role.MaxHp;
+            RoleUpdated();
         }
 
+        /// <summary>
+        /// Removes the pieces and adds their per-piece yields times the amount.
+        /// </summary>
         public void RecycleEquip(Equip equip, int amount)
         {
-            throw new System.NotImplementedException();
+            RecycleTemplate yields = RecycleD.Instance.GetRecycleTemplate(equip.ClassId);
+            AddProperty(equip.ClassId, -amount);
+            AddProperty(Property.OIL, yields.Item3 * amount);
+            AddProperty(Property.BOMB, yields.Item4 * amount);
+            AddProperty(Property.IRON, yields.Item5 * amount);
+            AddProperty(Property.ALUMINUM, yields.Item6 * amount);
         }
 
         public List<Equip> GetEquipListByType(int equipType)
         {
-            throw new System.NotImplementedException();
+            return myEquips.Values.Where(e => e.EquipTemplate.Etype == equipType && e.Amount > 0).ToList();
         }
 
+        /// <summary>
+        /// Fits the whole stack into the slot; what the slot held goes back to the baggage.
+        /// </summary>
         public void DoEquip(Role role, Equip equip, int index)
         {
-            throw new System.NotImplementedException();
+            if (role.myEquipMents.ContainsKey(index))
+            {
+                UnEquip(role, index);
+            }
+            myEquips.Remove(equip.ClassId);
+            role.myEquipMents[index] = new EquipMent { Equip = equip };
+            role.EquipUpdated();
+            ItemUpdated();
         }
 
         public void UnEquip(Role role, int index)
         {
-            throw new System.NotImplementedException();
+            EquipMent equipMent;
+            if (!role.myEquipMents.TryGetValue(index, out equipMent))
+            {
+                return;
+            }
+            role.myEquipMents.Remove(index);
+            AddProperty(equipMent.Equip.ClassId, equipMent.EquipNum);
+            role.EquipUpdated();
         }
 
         public bool CanBuyProperty(int classId)
         {
-            throw new System.NotImplementedException();
+            return GetPropertyAmount(Property.MONEY) >= PropertyD.Instance.GetPropertyTemplate<EquipTemplate>(classId).Price;
         }
 
         public void BuyProperty(int classId)
         {
-            throw new System.NotImplementedException();
+            AddProperty(Property.MONEY, -PropertyD.Instance.GetPropertyTemplate<EquipTemplate>(classId).Price);
+            AddProperty(classId, 1);
         }
 
         public bool CanBuyRole(int classId)
         {
-            throw new System.NotImplementedException();
+            return GetPropertyAmount(Property.MONEY) >= RoleDataD.Instance.GetRoleTemplate(classId).Price;
         }
 
+        /// <summary>
+        /// The bought ship joins the reserve.
+        /// </summary>
         public void BuyRole(int classId)
         {
-            throw new System.NotImplementedException();
+            AddProperty(Property.MONEY, -RoleDataD.Instance.GetRoleTemplate(classId).Price);
+            AddRole(Singleton<GameRoleManager>.getInstance().GenerateRole(false, new RoleCreateInfo(classId.ToString(), 1, 0)));
         }
 
         public List<int> GetCanBuyRoleList()
         {
-            throw new System.NotImplementedException();
+            return RoleDataD.Instance.GetShopRoleByChapter(MainChapter);
         }
 
+        /// <summary>
+        /// The ships of this type on the route.
+        /// </summary>
         public int GetRouteRoleCountById(int routeId, int id)
         {
-            throw new System.NotImplementedException();
+            List<Role> roles;
+            return myRouteRoles.TryGetValue(routeId, out roles) ? roles.Count(r => r.RoleTemplate.Rtype == id) : 0;
+        }
+
+        /// <summary>
+        /// Adds (or, negative, removes) an amount of an item or pieces of an equipment.
+        /// </summary>
+        public void AddProperty(int id, int amount)
+        {
+            EquipTemplate template = PropertyD.Instance.GetPropertyTemplate<EquipTemplate>(id);
+            if (template != null)
+            {
+                Equip equip;
+                if (!myEquips.TryGetValue(id, out equip))
+                {
+                    equip = new Equip(template, 0);
+                    myEquips[id] = equip;
+                }
+                equip.Amount += amount;
+                if (equip.Amount <= 0)
+                {
+                    myEquips.Remove(id);
+                }
+            }
+            else
+            {
+                int owned;
+                myItems.TryGetValue(id, out owned);
+                myItems[id] = owned + amount;
+            }
+            ItemUpdated();
+        }
+
+        /// <summary>
+        /// The ship joins the reserve.
+        /// </summary>
+        public void AddRole(Role role)
+        {
+            role.myPlayer = this;
+            myBackupRoles.Add(role);
+            RoleUpdated();
+        }
+
+        public IEnumerable<Role> AllRoles()
+        {
+            return myRoles.Concat(myGuardRoles).Concat(myBackupRoles).Concat(myRouteRoles.Values.SelectMany(r => r));
+        }
+
+        private bool CanFillSlot(Role role)
+        {
+            for (int slot = 0; slot < role.equipTypes.Count; slot++)
+            {
+                if (!role.myEquipMents.ContainsKey(slot) && GetEquipListByType(role.equipTypes[slot]).Count > 0)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        private void ItemUpdated()
+        {
+            if (OnItemUpdated != null)
+            {
+                OnItemUpdated();
+            }
+        }
+
+        private void RoleUpdated()
+        {
+            if (OnRoleUpdated != null)
+            {
+                OnRoleUpdated();
+            }
         }
     }
 }

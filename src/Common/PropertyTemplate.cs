@@ -1,11 +1,12 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using ClientLogic;
-
 namespace Common
 {
+    /// <summary>
+    /// A row of the property tables: an item or an equipment.
+    /// </summary>
     public class PropertyTemplate
     {
+        public int Id { get; set; }
+
+        public string Name { get; set; }
     }
 }

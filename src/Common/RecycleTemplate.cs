@@ -1,10 +1,8 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using ClientLogic;
-
 namespace Common
 {
+    /// <summary>
+    /// Yields per piece: Item3 oil, Item4 ammo, Item5 steel, Item6 aluminium.
+    /// </summary>
     public class RecycleTemplate
     {
         public int Item3 { get; set; }

@@ -1,7 +1,4 @@
-using System;
 using System.Collections.Generic;
-using UnityEngine;
-using ClientLogic;
 
 namespace Common
 {
@@ -11,6 +8,7 @@ namespace Common
 
         public int NeedLevel { get; set; }
 
+        // Each entry is {itemId, requiredAmount}.
         public List<List<int>> NeedItem { get; set; }
     }
 }

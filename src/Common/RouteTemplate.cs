@@ -1,10 +1,11 @@
-using System;
 using System.Collections.Generic;
-using UnityEngine;
-using ClientLogic;
 
 namespace Common
 {
+    /// <summary>
+    /// A voyage route. MainChapter -1 means no unlock requirement. Each Resource entry is
+    /// [ship type counted on the route, icon id, amount per minute].
+    /// </summary>
     public class RouteTemplate
     {
         public int RouteID { get; set; }

@@ -12,10 +12,19 @@ namespace Game.Tests
 {
     public class StartTests
     {
+        /// <summary>
+        /// Boots the game with an empty save folder of its own.
+        /// </summary>
+        public static GameHost BootFresh()
+        {
+            Application.persistentDataPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-" + System.Guid.NewGuid());
+            return GameHost.Boot();
+        }
+
         [Fact]
         public void StartShowsLoginThenTheLoginButtonShowsHomeWithItsFourButtons()
         {
-            GameHost host = GameHost.Boot();
+            GameHost host = BootFresh();
             Assert.NotNull(Global.MainMeManager.MainPlayer);
             Assert.True(GuiManager.Instance.GetGui(Login.GuiName).IsOpened);
             Assert.Contains("进入游戏", host.Show("UI/Login"));
@@ -37,7 +46,7 @@ namespace Game.Tests
         [Fact]
         public void JobsRunOnceAfterTheirDelayOnTheStartObjectsFrames()
         {
-            GameHost host = GameHost.Boot();
+            GameHost host = BootFresh();
             int runs = 0;
             JobManager.Instance.AddJobEventHandler(0.1f, ob => runs++);
             host.Frame();
@@ -52,7 +61,7 @@ namespace Game.Tests
         [Fact]
         public void ElapsedTimeIsNeverNegative()
         {
-            GameHost.Boot();
+            StartTests.BootFresh();
             Assert.Equal(0, TimeManager.Instance.CalcTimeElapsed(TimeManager.Instance.GetTime() + 300));
             long start = TimeManager.Instance.GetTime();
             Engine.RunFrame(0.5f);

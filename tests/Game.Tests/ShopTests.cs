@@ -1,0 +1,117 @@
+using System.Linq;
+using ClientLogic;
+using Common;
+using Example;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class ShopTests
+    {
+        const string RoleRow = "UI/MyShopRole/loopVerticalScrollRect/0/";
+        const string EquipRow = "UI/MyShopEquip/loopVerticalScrollRect/0/";
+
+        static GameHost OpenShop()
+        {
+            GameHost host = StartTests.BootFresh();
+            host.Click("UI/Login/myLoginBtn");
+            host.Click("UI/MainGui/myShopBtn");
+            return host;
+        }
+
+        static string TextAt(string path)
+        {
+            return GameHost.Find(path).GetComponent<UnityEngine.UI.Text>().text;
+        }
+
+        [Fact]
+        public void BuyingAShipWithEnoughGoldSpendsItsPriceAndPutsItInTheReserve()
+        {
+            GameHost host = OpenShop();
+            Player player = Global.MainMeManager.MainPlayer;
+            int reserve = player.myBackupRoles.Count;
+            Assert.Equal("川内", TextAt(RoleRow + "Item2/myBackGround/myNameText"));
+            Assert.Equal("2500", TextAt(RoleRow + "Item2/myBackGround/myBuyBtn/Price"));
+
+            host.Click(RoleRow + "Item2/myBackGround/myBuyBtn");
+
+            Assert.Equal("2500", TextAt("UI/MyShopRole/myMoneyText"));
+            Assert.Equal(reserve + 1, player.myBackupRoles.Count);
+            Assert.Equal("川内", player.myBackupRoles.Last().Name);
+            Assert.Same(player, player.myBackupRoles.Last().myPlayer);
+        }
+
+        [Fact]
+        public void BuyingWithoutEnoughGoldIsRefusedAndSpendsNothing()
+        {
+            GameHost host = OpenShop();
+            Player player = Global.MainMeManager.MainPlayer;
+            player.CostItem(TacticalEquipType.Gold, 4500, ItemCostSource.MOVE);
+            int ships = player.AllRoles().Count();
+
+            host.Click(RoleRow + "Item0/myBackGround/myBuyBtn");
+
+            Assert.Equal("金钱不足", TextAt("UI/SystemNotify/myMsgText"));
+            Assert.Equal(500, player.GetPropertyAmount(Property.MONEY));
+            Assert.Equal(ships, player.AllRoles().Count());
+            Assert.False(player.CanBuyProperty(102));
+        }
+
+        [Fact]
+        public void AShipsAttributesShowFromTheShopWithItsPrice()
+        {
+            GameHost host = OpenShop();
+
+            host.Click(RoleRow + "Item1/myBackGround");
+
+            Assert.Equal("绫波", TextAt("UI/MyRoleAttrib/myNameText"));
+            Assert.Equal("耐久: 130/130", TextAt("UI/MyRoleAttrib/myHpText"));
+            Assert.Equal("价格: 1200", TextAt("UI/MyRoleAttrib/myPriceText"));
+        }
+
+        [Fact]
+        public void TheEquipmentShopShowsDetailsClosesThemOnAClickOutsideAndSellsAPiece()
+        {
+            GameHost host = OpenShop();
+            host.Click("UI/MyShopRole/myEquipBtn");
+            Assert.Equal("0", TextAt(EquipRow + "Item1/myBackGround/myNumText"));
+
+            host.Click(EquipRow + "Item1/myBackGround");
+            Assert.Equal("152mm主炮", TextAt("UI/EquipInfo/myNameText"));
+            Assert.Equal("射程: 1~3", TextAt("UI/EquipInfo/MyWeaponGameObject/myShotRangeText"));
+            host.Mouse(0, 0);
+            Assert.True(GuiManager.Instance.GetGui(EquipSimpleInfo.GuiName).IsOpened);
+            host.Mouse(500, 500);
+            Assert.False(GuiManager.Instance.GetGui(EquipSimpleInfo.GuiName).IsOpened);
+
+            host.Click(EquipRow + "Item1/myBackGround/myBuyBtn");
+            Assert.Equal("1", TextAt(EquipRow + "Item1/myBackGround/myNumText"));
+            Assert.Equal("4200", TextAt("UI/MyShopEquip/myMoneyText"));
+        }
+
+        [Fact]
+        public void InstructionsShowTheTextOfTheShopsKey()
+        {
+            GameHost host = OpenShop();
+
+            host.Click("UI/MyShopRole/myInstructionsBtn");
+
+            Assert.Equal("舰船商店", TextAt("UI/MyInstructions/myTitleText"));
+        }
+
+        [Fact]
+        public void WhatWasBoughtIsStillThereAfterLeavingAndStartingAgain()
+        {
+            GameHost host = OpenShop();
+            host.Click(RoleRow + "Item2/myBackGround/myBuyBtn");
+            host.Click("UI/MyShopRole/myReturnBtn");
+
+            GameHost.Boot();
+
+            Player player = Global.MainMeManager.MainPlayer;
+            Assert.Equal(2500, player.GetPropertyAmount(Property.MONEY));
+            Assert.Equal("川内", player.myBackupRoles.Last().Name);
+        }
+    }
+}
