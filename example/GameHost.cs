@@ -132,6 +132,10 @@ namespace Example
             if (text != null)
             {
                 line += " \"" + text.text.Replace("\n", "\\n") + "\"";
+                if (!text.color.Equals(Color.white))
+                {
+                    line += " " + text.color;
+                }
             }
             Toggle toggle = go.GetComponent<Toggle>();
             if (toggle != null)

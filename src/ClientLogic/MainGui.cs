@@ -46,7 +46,8 @@ namespace ClientLogic
 
         void OnClickRoute()
         {
-            throw new System.NotImplementedException();
+            Close();
+            GuiManager.Instance.Open(MyRoute.GuiName);
         }
     }
 }

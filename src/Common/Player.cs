@@ -15,6 +15,9 @@ namespace Common
         // Ships a fleet holds at most.
         public const int MaxFleetCount = 6;
 
+        // A voyage earns for 12 hours at most.
+        public const int MaxRouteSeconds = 12 * 3600;
+
         public event Action OnItemUpdated;
 
         public event Action OnRoleUpdated;
@@ -396,6 +399,62 @@ namespace Common
         {
             List<Role> roles;
             return myRouteRoles.TryGetValue(routeId, out roles) ? roles.Count(r => r.RoleTemplate.Rtype == id) : 0;
+        }
+
+        /// <summary>
+        /// The ships leave the reserve for the route, and its clock starts.
+        /// </summary>
+        public void StartRoute(RouteTemplate route, List<Role> roles)
+        {
+            foreach (Role role in roles)
+            {
+                myBackupRoles.Remove(role);
+            }
+            myRouteRoles[route.RouteID] = roles;
+            myRouteTime[route.RouteID] = DateTime.Now.Ticks;
+            RoleUpdated();
+        }
+
+        /// <summary>
+        /// What one Resource entry of a started route has earned: whole minutes, capped at 12
+        /// hours, times the rate per minute times the route's ships of the entry's type.
+        /// </summary>
+        public int GetRouteEarning(RouteTemplate route, List<int> resource)
+        {
+            long startTime;
+            if (!myRouteTime.TryGetValue(route.RouteID, out startTime))
+            {
+                return 0;
+            }
+            long seconds = Math.Min((DateTime.Now.Ticks - startTime) / 10000000, MaxRouteSeconds);
+            return (int)(seconds / 60) * resource[2] * GetRouteRoleCountById(route.RouteID, resource[0]);
+        }
+
+        /// <summary>
+        /// The item a route resource gives: its icon id, less 1000 for the icons of sprite/normal.
+        /// </summary>
+        public static int GetRouteItemId(List<int> resource)
+        {
+            return resource[1] >= 1000 ? resource[1] - 1000 : resource[1];
+        }
+
+        /// <summary>
+        /// Adds the earnings, stops the clock and brings the ships back to the reserve.
+        /// </summary>
+        public void FinishRoute(RouteTemplate route)
+        {
+            foreach (List<int> resource in route.Resource)
+            {
+                AddProperty(GetRouteItemId(resource), GetRouteEarning(route, resource));
+            }
+            myRouteTime.Remove(route.RouteID);
+            List<Role> roles;
+            if (myRouteRoles.TryGetValue(route.RouteID, out roles))
+            {
+                myBackupRoles.AddRange(roles);
+                myRouteRoles.Remove(route.RouteID);
+            }
+            RoleUpdated();
         }
 
         /// <summary>

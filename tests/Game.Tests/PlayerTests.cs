@@ -53,7 +53,6 @@ namespace Game.Tests
             Player player = NewPlayer();
             Role ship = player.myRoles.First(r => r.Id == 1001);
             player.AddProperty(7, 1);
-            player.AddProperty(8, 1);
 
             player.TransferRole(ship);
 
@@ -71,11 +70,12 @@ namespace Game.Tests
         {
             Player player = NewPlayer();
             int updates = 0;
+            int owned = player.GetPropertyAmount(id);
             player.OnItemUpdated += () => updates++;
 
             player.BonusToBaggage(new BonusD.BonusData { type = type, id = id, num = num }, ItemGainSource.STORY);
 
-            Assert.Equal(num, player.GetPropertyAmount(id));
+            Assert.Equal(owned + num, player.GetPropertyAmount(id));
             Assert.True(updates > 0);
         }
 

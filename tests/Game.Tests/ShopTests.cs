@@ -20,23 +20,18 @@ namespace Game.Tests
             return host;
         }
 
-        static string TextAt(string path)
-        {
-            return GameHost.Find(path).GetComponent<UnityEngine.UI.Text>().text;
-        }
-
         [Fact]
         public void BuyingAShipWithEnoughGoldSpendsItsPriceAndPutsItInTheReserve()
         {
             GameHost host = OpenShop();
             Player player = Global.MainMeManager.MainPlayer;
             int reserve = player.myBackupRoles.Count;
-            Assert.Equal("川内", TextAt(RoleRow + "Item2/myBackGround/myNameText"));
-            Assert.Equal("2500", TextAt(RoleRow + "Item2/myBackGround/myBuyBtn/Price"));
+            Assert.Equal("川内", StartTests.TextAt(RoleRow + "Item2/myBackGround/myNameText"));
+            Assert.Equal("2500", StartTests.TextAt(RoleRow + "Item2/myBackGround/myBuyBtn/Price"));
 
             host.Click(RoleRow + "Item2/myBackGround/myBuyBtn");
 
-            Assert.Equal("2500", TextAt("UI/MyShopRole/myMoneyText"));
+            Assert.Equal("2500", StartTests.TextAt("UI/MyShopRole/myMoneyText"));
             Assert.Equal(reserve + 1, player.myBackupRoles.Count);
             Assert.Equal("川内", player.myBackupRoles.Last().Name);
             Assert.Same(player, player.myBackupRoles.Last().myPlayer);
@@ -52,7 +47,7 @@ namespace Game.Tests
 
             host.Click(RoleRow + "Item0/myBackGround/myBuyBtn");
 
-            Assert.Equal("金钱不足", TextAt("UI/SystemNotify/myMsgText"));
+            Assert.Equal("金钱不足", StartTests.TextAt("UI/SystemNotify/myMsgText"));
             Assert.Equal(500, player.GetPropertyAmount(Property.MONEY));
             Assert.Equal(ships, player.AllRoles().Count());
             Assert.False(player.CanBuyProperty(102));
@@ -65,9 +60,9 @@ namespace Game.Tests
 
             host.Click(RoleRow + "Item1/myBackGround");
 
-            Assert.Equal("绫波", TextAt("UI/MyRoleAttrib/myNameText"));
-            Assert.Equal("耐久: 130/130", TextAt("UI/MyRoleAttrib/myHpText"));
-            Assert.Equal("价格: 1200", TextAt("UI/MyRoleAttrib/myPriceText"));
+            Assert.Equal("绫波", StartTests.TextAt("UI/MyRoleAttrib/myNameText"));
+            Assert.Equal("耐久: 130/130", StartTests.TextAt("UI/MyRoleAttrib/myHpText"));
+            Assert.Equal("价格: 1200", StartTests.TextAt("UI/MyRoleAttrib/myPriceText"));
         }
 
         [Fact]
@@ -75,19 +70,19 @@ namespace Game.Tests
         {
             GameHost host = OpenShop();
             host.Click("UI/MyShopRole/myEquipBtn");
-            Assert.Equal("0", TextAt(EquipRow + "Item1/myBackGround/myNumText"));
+            Assert.Equal("0", StartTests.TextAt(EquipRow + "Item1/myBackGround/myNumText"));
 
             host.Click(EquipRow + "Item1/myBackGround");
-            Assert.Equal("152mm主炮", TextAt("UI/EquipInfo/myNameText"));
-            Assert.Equal("射程: 1~3", TextAt("UI/EquipInfo/MyWeaponGameObject/myShotRangeText"));
+            Assert.Equal("152mm主炮", StartTests.TextAt("UI/EquipInfo/myNameText"));
+            Assert.Equal("射程: 1~3", StartTests.TextAt("UI/EquipInfo/MyWeaponGameObject/myShotRangeText"));
             host.Mouse(0, 0);
             Assert.True(GuiManager.Instance.GetGui(EquipSimpleInfo.GuiName).IsOpened);
             host.Mouse(500, 500);
             Assert.False(GuiManager.Instance.GetGui(EquipSimpleInfo.GuiName).IsOpened);
 
             host.Click(EquipRow + "Item1/myBackGround/myBuyBtn");
-            Assert.Equal("1", TextAt(EquipRow + "Item1/myBackGround/myNumText"));
-            Assert.Equal("4200", TextAt("UI/MyShopEquip/myMoneyText"));
+            Assert.Equal("1", StartTests.TextAt(EquipRow + "Item1/myBackGround/myNumText"));
+            Assert.Equal("4200", StartTests.TextAt("UI/MyShopEquip/myMoneyText"));
         }
 
         [Fact]
@@ -97,7 +92,7 @@ namespace Game.Tests
 
             host.Click("UI/MyShopRole/myInstructionsBtn");
 
-            Assert.Equal("舰船商店", TextAt("UI/MyInstructions/myTitleText"));
+            Assert.Equal("舰船商店", StartTests.TextAt("UI/MyInstructions/myTitleText"));
         }
 
         [Fact]

@@ -21,6 +21,11 @@ namespace Game.Tests
             return GameHost.Boot();
         }
 
+        public static string TextAt(string path)
+        {
+            return GameHost.Find(path).GetComponent<UnityEngine.UI.Text>().text;
+        }
+
         [Fact]
         public void StartShowsLoginThenTheLoginButtonShowsHomeWithItsFourButtons()
         {
