@@ -67,6 +67,9 @@ namespace Common
 
         public List<int> completedEvents { get; set; } = new List<int>();
 
+        // Every map the player has won.
+        public HashSet<int> myWonMaps { get; set; } = new HashSet<int>();
+
         public HashSet<int> myCombatFlags { get; set; } = new HashSet<int>();
 
         // Saved apart by MyGameSaveD.
@@ -109,6 +112,7 @@ namespace Common
 
         public void OnMissionBattleCompleted(int mapId)
         {
+            myWonMaps.Add(mapId);
             LogUtils.Info("battle won: " + mapId);
         }
 
@@ -176,9 +180,12 @@ namespace Common
             return amount;
         }
 
+        /// <summary>
+        /// The tutorials not won yet.
+        /// </summary>
         public List<int> GetSignTutorial()
         {
-            throw new System.NotImplementedException();
+            return RoomD.Instance.GetRoomsByType(RoomType.Tutorial).Select(r => r.MapId).Where(m => !myWonMaps.Contains(m)).ToList();
         }
 
         public bool HasNewRoleInfo()
@@ -221,14 +228,20 @@ namespace Common
             return GetCanBuyRoleList().Count > 0;
         }
 
+        /// <summary>
+        /// A fleet ship is damaged.
+        /// </summary>
         public bool CanGuideRepair()
         {
-            throw new System.NotImplementedException();
+            return myRoles.Concat(myGuardRoles).Any(r => r.Hp < r.MaxHp);
         }
 
+        /// <summary>
+        /// A fleet ship has a slot that owned equipment could fill.
+        /// </summary>
         public bool CanEquipGuide()
         {
-            throw new System.NotImplementedException();
+            return HasNewRoleInfo();
         }
 
         public bool isCompletedGroupGuide(string group)
@@ -344,8 +357,10 @@ namespace Common
             {
                 UnEquip(role, index);
             }
+            bool fullHp = role.Hp >= role.MaxHp;
             myEquips.Remove(equip.ClassId);
             role.myEquipMents[index] = new EquipMent { Equip = equip };
+            KeepHp(role, fullHp);
             role.EquipUpdated();
             ItemUpdated();
         }
@@ -357,9 +372,20 @@ namespace Common
             {
                 return;
             }
+            bool fullHp = role.Hp >= role.MaxHp;
             role.myEquipMents.Remove(index);
+            KeepHp(role, fullHp);
             AddProperty(equipMent.Equip.ClassId, equipMent.EquipNum);
             role.EquipUpdated();
+        }
+
+        /// <summary>
+        /// A ship at full hit points stays so when its equipment changes; no ship has more than
+        /// its MaxHp.
+        /// </summary>
+        private static void KeepHp(Role role, bool fullHp)
+        {
+            role.Hp = fullHp ? role.MaxHp : Math.Min(role.Hp, role.MaxHp);
         }
 
         public bool CanBuyProperty(int classId)

@@ -38,6 +38,11 @@ namespace Common
             return rooms.Find(r => r.MapId == mapId);
         }
 
+        public List<RoomTemplate> GetRoomsByType(RoomType roomType)
+        {
+            return rooms.FindAll(r => r.RoomType == roomType);
+        }
+
         public List<int> GetAllMainChapters()
         {
             return rooms.Where(r => r.RoomType == RoomType.Chapter).Select(r => r.MainChapter).Distinct().OrderBy(c => c).ToList();
