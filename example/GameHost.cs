@@ -42,7 +42,7 @@ namespace Example
             }
             else if (scene == "Chapter")
             {
-                new GameObject("ChapterMap");
+                new GameObject("ChapterMap").AddComponent<ChapterMap>();
             }
         }
 

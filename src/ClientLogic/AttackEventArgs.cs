@@ -1,12 +1,10 @@
 using System;
-using System.Collections.Generic;
-using UnityEngine;
-using Common;
 
 namespace ClientLogic
 {
     public class AttackEventArgs : EventArgs
     {
+        // Null when the unit was not destroyed by another unit.
         public Unit Attacker { get; set; }
     }
 }

@@ -402,7 +402,7 @@ namespace ClientLogic
                     var eventId = teamType == TeamType.Main || teamType == TeamType.All ? player.MyEventId : player.MyEscortEventId;
                     var template = Common.EventD.Instance.GetEventTemplate(eventId);
                     // 更新已完成章节
-                    if (template.MyType == Common.EventType.EventMiddle)
+                    if (template.MyType == Common.EventType.EventEnd)
                     {
                         SystemNotify.ShowNotify("你已完成本章节", 3f);
                         int mainChapter = player.MainChapter;

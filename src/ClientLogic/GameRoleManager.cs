@@ -9,19 +9,29 @@ namespace ClientLogic
     {
         public CellGrid CurCombat { get; set; }
 
+        /// <summary>
+        /// Links every role of the battle to its unit.
+        /// </summary>
         public void RefreshGameRole()
         {
-            throw new System.NotImplementedException();
-        }
-
-        public bool HasSupport()
-        {
-            throw new System.NotImplementedException();
+            foreach (Unit unit in CurCombat.AllUnits)
+            {
+                unit.Role.CombatUnit = unit;
+            }
         }
 
         /// <summary>
-        /// A new ship from the role table; it belongs to no player until one takes it. Every
-        /// caller passes false for isEnemy.
+        /// The battle's support comes with any of its stage's support events completed.
+        /// </summary>
+        public bool HasSupport()
+        {
+            Player player = Global.MainMeManager.MainPlayer;
+            return BattleStageD.Instance.GetSupportRole(CurCombat.MapId).Exists(player.completedEvents.Contains);
+        }
+
+        /// <summary>
+        /// A new ship from the role table; it belongs to no player until one takes it. Both
+        /// sides' ships are made alike, so isEnemy changes nothing.
         /// </summary>
         public Role GenerateRole(bool isEnemy, RoleCreateInfo info)
         {

@@ -1,40 +1,39 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using Common;
-
 namespace ClientLogic
 {
-    public class GameStage
+    /// <summary>
+    /// What clicks on the battle map mean at the moment; CellGrid passes them on.
+    /// </summary>
+    public abstract class GameStage
     {
-        public void OnStateEnter()
+        protected CellGrid cellGrid;
+
+        protected GameStage(CellGrid cellGrid)
         {
-            throw new System.NotImplementedException();
+            this.cellGrid = cellGrid;
         }
 
-        public void OnStateExit()
+        public virtual void OnStateEnter()
         {
-            throw new System.NotImplementedException();
         }
 
-        public void OnCellSelected(Cell cell)
+        public virtual void OnStateExit()
         {
-            throw new System.NotImplementedException();
         }
 
-        public void OnCellDeselected(Cell cell)
+        public virtual void OnCellSelected(Cell cell)
         {
-            throw new System.NotImplementedException();
         }
 
-        public void OnCellClicked(Cell cell)
+        public virtual void OnCellDeselected(Cell cell)
         {
-            throw new System.NotImplementedException();
         }
 
-        public void OnUnitClicked(Unit unit)
+        public virtual void OnCellClicked(Cell cell)
         {
-            throw new System.NotImplementedException();
+        }
+
+        public virtual void OnUnitClicked(Unit unit)
+        {
         }
     }
 }

@@ -1,15 +1,25 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using Common;
-
 namespace ClientLogic
 {
+    /// <summary>
+    /// The support skill waits for its target: clicking an enemy casts it there.
+    /// </summary>
     public class GameStageCastSkill : GameStage
     {
-        public GameStageCastSkill(CellGrid cellGrid, SupportRole role)
+        private SupportRole role;
+
+        public GameStageCastSkill(CellGrid cellGrid, SupportRole role) : base(cellGrid)
         {
-            throw new System.NotImplementedException();
+            this.role = role;
+        }
+
+        public override void OnUnitClicked(Unit unit)
+        {
+            if (unit.CommanderNumber == 0)
+            {
+                return;
+            }
+            role.Cast(unit);
+            cellGrid.GameStage = new GameStageWaitingForInput(cellGrid);
         }
     }
 }

@@ -1,15 +1,12 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using Common;
-
 namespace ClientLogic
 {
+    /// <summary>
+    /// Between turns and while the computer plays: clicks do nothing.
+    /// </summary>
     public class GameStageTurnChanging : GameStage
     {
-        public GameStageTurnChanging(CellGrid cellGrid)
+        public GameStageTurnChanging(CellGrid cellGrid) : base(cellGrid)
         {
-            throw new System.NotImplementedException();
         }
     }
 }

@@ -1,10 +1,8 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using Common;
-
 namespace ClientLogic
 {
+    /// <summary>
+    /// A map file writes them as L, S and D.
+    /// </summary>
     public enum GroundType
     {
         Land,

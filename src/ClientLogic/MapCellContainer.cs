@@ -1,15 +1,17 @@
-using System;
 using System.Collections.Generic;
-using UnityEngine;
-using Common;
 
 namespace ClientLogic
 {
+    /// <summary>
+    /// The battle's cells.
+    /// </summary>
     public class MapCellContainer
     {
+        public List<Cell> Cells;
+
         public MapCellContainer(List<Cell> cells)
         {
-            throw new System.NotImplementedException();
+            Cells = cells;
         }
     }
 }

@@ -1,15 +1,20 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using Common;
-
 namespace ClientLogic
 {
+    /// <summary>
+    /// A computer side: attacks what is in range, else moves toward the nearest enemy, then ends
+    /// its turn.
+    /// </summary>
     public class NaiveAiCommander : Commander
     {
         public NaiveAiCommander(int number)
         {
-            throw new System.NotImplementedException();
+            CommanderNumber = number;
+        }
+
+        public override void Play(CellGrid cellGrid)
+        {
+            cellGrid.GameStage = new GameStageTurnChanging(cellGrid);
+            PlayAutomatically(cellGrid);
         }
     }
 }

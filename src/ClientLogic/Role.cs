@@ -58,6 +58,18 @@ namespace ClientLogic
 
         public List<int> equipTypes { get { return RoleTemplate.EquipTypes; } }
 
+        /// <summary>
+        /// Fits new equipment, each entry {slot, classId, amount}, and repairs the ship.
+        /// </summary>
+        public void SetSlots(List<List<int>> slots)
+        {
+            foreach (List<int> slot in slots)
+            {
+                myEquipMents[slot[0]] = new EquipMent { Equip = new Equip(PropertyD.Instance.GetPropertyTemplate<EquipTemplate>(slot[1]), slot[2]) };
+            }
+            Hp = MaxHp;
+        }
+
         public void EquipUpdated()
         {
             if (OnEquipUpdated != null)

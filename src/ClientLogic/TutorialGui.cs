@@ -1,12 +1,17 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
 using Common;
 
 namespace ClientLogic
 {
-    public class TutorialGui : BaseGui
+    /// <summary>
+    /// The tutorial rooms, listed and started as the instance rooms are.
+    /// </summary>
+    public class TutorialGui : EctypeGui
     {
-        public static readonly string GuiName = "TutorialGui";
+        public static new readonly string GuiName = "TutorialGui";
+
+        public TutorialGui()
+        {
+            myRoomType = RoomType.Tutorial;
+        }
     }
 }

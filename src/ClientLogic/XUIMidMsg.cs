@@ -1,15 +1,18 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using Common;
+using UnityEngine.UI;
 
 namespace ClientLogic
 {
+    /// <summary>
+    /// A message in the middle of the screen, shown as a notice for two seconds.
+    /// </summary>
     public class XUIMidMsg : BaseGui
     {
+        /// <summary>
+        /// parent is where the message would sit; no caller names one.
+        /// </summary>
         public static void QuickMsg(object parent, string msg)
         {
-            throw new System.NotImplementedException();
+            SystemNotify.ShowNotify(msg, 2);
         }
     }
 }

@@ -21,6 +21,8 @@ namespace Common
                     bgm = row.Str("bgm"),
                     Bonus = row.Str("Bonus"),
                     Support = row.IntList("Support"),
+                    Start = row.IntLists("Start"),
+                    Enemies = row.IntLists("Enemies"),
                 };
             }
         }

@@ -31,5 +31,10 @@ namespace Common
             return events.Find(e => e.Id == eventId);
         }
 
+        public List<EventTemplate> GetEvents(int mainChapter, int subChapter)
+        {
+            return events.FindAll(e => e.MainChapter == mainChapter && e.SubChapter == subChapter);
+        }
+
     }
 }

@@ -10,7 +10,7 @@ namespace Common
     /// <summary>
     /// Keeps the player and the settings in save.json under Application.persistentDataPath. A
     /// new game starts from newplayer.csv (Kind: Item, Equip, Main, Guard or Backup; Id; Num, a
-    /// ship's level).
+    /// ship's level; Slots, a ship's equipment "slot:classId:amount").
     /// </summary>
     public class MyGameSaveD
     {
@@ -82,6 +82,7 @@ namespace Common
                     continue;
                 }
                 Role role = Singleton<GameRoleManager>.getInstance().GenerateRole(false, new RoleCreateInfo(row.Str("Id"), row.Int("Num"), 0));
+                role.SetSlots(row.IntLists("Slots"));
                 role.myPlayer = player;
                 FleetOf(player, kind).Add(role);
             }

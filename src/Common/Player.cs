@@ -100,9 +100,13 @@ namespace Common
             return MyMapId;
         }
 
+        /// <summary>
+        /// The battle map takes clicks unless a dialog that blocks them is showing.
+        /// </summary>
         public bool CanMoveByUI()
         {
-            throw new System.NotImplementedException();
+            NotifyDialogManager dialog = GuiManager.Instance.GetGui(NotifyDialogManager.GuiName) as NotifyDialogManager;
+            return dialog == null || !dialog.IsOpened || !dialog.IsDialogActive();
         }
 
         public void OnMissionBattleBeging(int mapId)
@@ -353,12 +357,12 @@ namespace Common
         /// </summary>
         public void DoEquip(Role role, Equip equip, int index)
         {
+            myEquips.Remove(equip.ClassId);
             if (role.myEquipMents.ContainsKey(index))
             {
                 UnEquip(role, index);
             }
             bool fullHp = role.Hp >= role.MaxHp;
-            myEquips.Remove(equip.ClassId);
             role.myEquipMents[index] = new EquipMent { Equip = equip };
             KeepHp(role, fullHp);
             role.EquipUpdated();

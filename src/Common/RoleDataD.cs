@@ -31,6 +31,7 @@ namespace Common
                     DestoryExp = row.Int("DestoryExp"),
                     Hitrate = row.Int("Hitrate"),
                     Dodge = row.Int("Dodge"),
+                    Ammo = row.Int("Ammo"),
                     MoveType = row.Enum<MoveType>("MoveType"),
                     TeamType = row.Enum<TeamType>("TeamType"),
                     EquipTypes = row.IntList("EquipTypes"),

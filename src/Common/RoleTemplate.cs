@@ -28,6 +28,9 @@ namespace Common
 
         public int Dodge { get; set; }
 
+        // Ammunition a unit of this ship carries into battle, besides its equipment's.
+        public int Ammo { get; set; }
+
         public MoveType MoveType { get; set; }
 
         public TeamType TeamType { get; set; }

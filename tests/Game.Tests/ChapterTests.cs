@@ -184,7 +184,7 @@ namespace Game.Tests
             host.Click(Dialog + "/myButtonList/Choice0");
 
             Assert.Equal("获得 2 40mm副炮", TextAt("UI/SystemNotify/myMsgText"));
-            Assert.Equal(5, player.GetPropertyAmount(111));
+            Assert.Equal(6, player.GetPropertyAmount(111));
             Assert.Contains(4300, player.myCombatFlags);
             Assert.Equal("全舰进入战斗位置！", TextAt(Dialog + "/content"));
             host.Click(Dialog);

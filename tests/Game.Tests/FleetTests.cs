@@ -133,7 +133,8 @@ namespace Game.Tests
 
             Assert.Equal("获得燃油10获得弹药10获得钢铁6获得铝材2", TextAt("UI/SystemNotify/myMsgText"));
             Assert.Equal(iron + 6, player.GetPropertyAmount(Property.IRON));
-            Assert.Equal(1, player.GetPropertyAmount(111));
+            // One left in the baggage, one fitted.
+            Assert.Equal(2, player.GetPropertyAmount(111));
         }
 
         [Fact]

@@ -23,7 +23,8 @@ namespace Game.Tests
 
             player.RecycleEquip(guns, 2);
 
-            Assert.Equal(1, player.GetPropertyAmount(111));
+            // One left in the baggage, one fitted.
+            Assert.Equal(2, player.GetPropertyAmount(111));
             Assert.Equal(oil + 5 * 2, player.GetPropertyAmount(Property.OIL));
             Assert.Equal(iron + 3 * 2, player.GetPropertyAmount(Property.IRON));
         }
@@ -114,7 +115,7 @@ namespace Game.Tests
             Assert.Equal(player.myRoles.Select(r => r.Id), loaded.myRoles.Select(r => r.Id));
             Assert.Equal(2, loaded.myRoles[0].myEquipMents[0].EquipNum);
             Assert.Equal(ship.Load, loaded.myRoles[0].Load);
-            Assert.Equal(2, loaded.GetPropertyAmount(101));
+            Assert.Equal(3, loaded.GetPropertyAmount(101));
             Assert.Equal(1, loaded.MyCompletedMainChapter);
             Assert.Same(loaded, loaded.myBackupRoles[0].myPlayer);
             Assert.Equal(0, Singleton<DataManager>.getInstance().ClientSeting.showShipHp);

@@ -70,7 +70,7 @@ namespace Game.Tests
         {
             GameHost host = OpenShop();
             host.Click("UI/MyShopRole/myEquipBtn");
-            Assert.Equal("0", StartTests.TextAt(EquipRow + "Item1/myBackGround/myNumText"));
+            Assert.Equal("1", StartTests.TextAt(EquipRow + "Item1/myBackGround/myNumText"));
 
             host.Click(EquipRow + "Item1/myBackGround");
             Assert.Equal("152mm主炮", StartTests.TextAt("UI/EquipInfo/myNameText"));
@@ -81,7 +81,7 @@ namespace Game.Tests
             Assert.False(GuiManager.Instance.GetGui(EquipSimpleInfo.GuiName).IsOpened);
 
             host.Click(EquipRow + "Item1/myBackGround/myBuyBtn");
-            Assert.Equal("1", StartTests.TextAt(EquipRow + "Item1/myBackGround/myNumText"));
+            Assert.Equal("2", StartTests.TextAt(EquipRow + "Item1/myBackGround/myNumText"));
             Assert.Equal("4200", StartTests.TextAt("UI/MyShopEquip/myMoneyText"));
         }
 
