@@ -68,9 +68,12 @@ namespace ClientLogic
             NotifyDialogManager.ShowDialog(dialogId);
         }
 
+        /// <summary>
+        /// Already true while the destroyed unit's own event runs, before CellGrid lists it.
+        /// </summary>
         protected bool UnitDestory(int unitId)
         {
-            return CellGrid.DestoryUnits.Exists(u => u.UnitId == unitId);
+            return CellGrid.AllUnits.Exists(u => u.UnitId == unitId && u.IsDestroyed);
         }
 
         /// <summary>
