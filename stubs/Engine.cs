@@ -305,22 +305,21 @@ namespace UnityEngine
         public Vector2 position { get; set; }
     }
 
-    /// <summary>Input for one frame, as the host gives it.</summary>
+    /// <summary>Input for one frame, as the host gives it. There is no touch screen.</summary>
     public static class Input
     {
         static readonly bool[] buttonsDown = new bool[3];
-        static readonly List<Touch> touches = new List<Touch>();
 
         public static Vector3 mousePosition { get; set; }
 
         public static int touchCount
         {
-            get { return touches.Count; }
+            get { return 0; }
         }
 
         public static Touch GetTouch(int index)
         {
-            return touches[index];
+            throw new ArgumentOutOfRangeException(nameof(index));
         }
 
         public static bool GetMouseButtonDown(int button)
@@ -335,16 +334,9 @@ namespace UnityEngine
             mousePosition = position;
         }
 
-        /// <summary>Host-facing: a touch in this frame.</summary>
-        public static void AddTouch(Touch touch)
-        {
-            touches.Add(touch);
-        }
-
         internal static void Clear()
         {
             Array.Clear(buttonsDown, 0, buttonsDown.Length);
-            touches.Clear();
         }
     }
 

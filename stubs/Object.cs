@@ -207,13 +207,6 @@ namespace UnityEngine
             return component;
         }
 
-        public Component AddComponent(Type type)
-        {
-            Component component = Attach((Component)Activator.CreateInstance(type, true));
-            Engine.Sync(this);
-            return component;
-        }
-
         public T GetComponent<T>()
         {
             return components.OfType<T>().FirstOrDefault();

@@ -25,7 +25,7 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 
-        public static string Root { get; set; } = Path.Combine(AppContext.BaseDirectory, "Resources");
+        static readonly string Root = Path.Combine(AppContext.BaseDirectory, "Resources");
 
         public static T Load<T>(string path) where T : Object
         {

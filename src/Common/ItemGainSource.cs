@@ -1,8 +1,3 @@
-using System;
-using System.Collections.Generic;
-using UnityEngine;
-using ClientLogic;
-
 namespace Common
 {
     public enum ItemGainSource
