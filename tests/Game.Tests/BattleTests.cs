@@ -42,9 +42,10 @@ namespace Game.Tests
         /// </summary>
         static void Dismiss(GameHost host)
         {
-            while (GameObject.Find("UI/StoryDialog/NotifyDialogNormalList/Dialog") != null)
+            const string Dialog = "UI/StoryDialog/NotifyDialogNormalList/Dialog";
+            while (GameObject.Find(Dialog) != null)
             {
-                host.Click("UI/StoryDialog/NotifyDialogNormalList/Dialog");
+                host.Click(GameObject.Find(Dialog + "/myButtonList/Choice0") != null ? Dialog + "/myButtonList/Choice0" : Dialog);
             }
         }
 

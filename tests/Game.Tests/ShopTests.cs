@@ -51,6 +51,8 @@ namespace Game.Tests
             Assert.Equal(500, player.GetPropertyAmount(Property.MONEY));
             Assert.Equal(ships, player.AllRoles().Count());
             Assert.False(player.CanBuyProperty(102));
+            host.Wait(3.1f);
+            Assert.False(GuiManager.Instance.GetGui(SystemNotify.GuiName).IsOpened);
         }
 
         [Fact]
