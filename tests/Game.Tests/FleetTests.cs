@@ -15,10 +15,7 @@ namespace Game.Tests
 
         static GameHost OpenFleet()
         {
-            GameHost host = BootFresh();
-            host.Click("UI/Login/myLoginBtn");
-            host.Click("UI/MainGui/myFleetBtn");
-            return host;
+            return OpenFromHome("myFleetBtn");
         }
 
         [Fact]
@@ -168,10 +165,8 @@ namespace Game.Tests
         [Fact]
         public void AVoyageSailsWithTwoShipsEarnsByTheMinuteAndBringsThemBack()
         {
-            GameHost host = BootFresh();
+            GameHost host = OpenFromHome("myRouteBtn");
             Player player = Global.MainMeManager.MainPlayer;
-            host.Click("UI/Login/myLoginBtn");
-            host.Click("UI/MainGui/myRouteBtn");
             const string Routes = "UI/MyRoute/loopVerticalScrollRect/";
             Assert.Equal("通关远洋航线", TextAt(Routes + "1/Item/myLockedIcon/myUnLockText"));
 

@@ -14,10 +14,7 @@ namespace Game.Tests
 
         static GameHost OpenShop()
         {
-            GameHost host = StartTests.BootFresh();
-            host.Click("UI/Login/myLoginBtn");
-            host.Click("UI/MainGui/myShopBtn");
-            return host;
+            return StartTests.OpenFromHome("myShopBtn");
         }
 
         [Fact]

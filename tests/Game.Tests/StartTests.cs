@@ -25,6 +25,17 @@ namespace Game.Tests
             return GameHost.Boot();
         }
 
+        /// <summary>
+        /// A new game past the login, with the home screen's button clicked.
+        /// </summary>
+        public static GameHost OpenFromHome(string button)
+        {
+            GameHost host = BootFresh();
+            host.Click("UI/Login/myLoginBtn");
+            host.Click("UI/MainGui/" + button);
+            return host;
+        }
+
         public static string TextAt(string path)
         {
             return GameHost.Find(path).GetComponent<UnityEngine.UI.Text>().text;
