@@ -7,11 +7,11 @@ namespace ClientLogic
     /// </summary>
     public class MapCellContainer
     {
-        public List<Cell> Cells;
+        private List<Cell> cells;
 
         public MapCellContainer(List<Cell> cells)
         {
-            Cells = cells;
+            this.cells = cells;
         }
     }
 }

@@ -14,7 +14,7 @@ namespace ClientLogic
     /// </summary>
     public class Unit : MonoBehaviour
     {
-        public static System.Random random = new System.Random();
+        private static System.Random random = new System.Random();
 
         public event EventHandler UnitClicked;
 
