@@ -576,9 +576,7 @@ namespace ClientLogic
                 int num = cell.GetBoxNum();
                 if (num > 0)
                 {
-                    // This writes the field, not BoxNum, so BoxNumChange is not raised for
-                    // collected boxes.
-                    boxNum += num;
+                    BoxNum += num;
                     cell.CostBox();
                 }
             }

@@ -98,6 +98,7 @@ namespace ClientLogic
             MessageBox.ShowMsg("是否从头开始本战役？", () =>
             {
                 Global.MainMeManager.MainPlayer.ResetChapter();
+                SceneService.Instance.ShowChapterScene();
             },()=>{ return;});
         }
         private void OnClickRoleButton()

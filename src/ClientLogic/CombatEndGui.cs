@@ -80,7 +80,7 @@ namespace ClientLogic
                     GameObjectD.MySetActive(chapterLevelUI.gameObject, true);
                     (chapterLevelUI as ChapterContent).SetChapterContent();
                     BaseGui openGuit = GuiManager.Instance.Open(ChapterFinish.GuiName);
-                    GameObjectD.MySetActive(chapterLevelUI.gameObject, true);
+                    GameObjectD.MySetActive(openGuit.gameObject, true);
                 }
                 else
                 {

@@ -103,6 +103,7 @@ namespace ClientLogic
             this.ModeBtn.onClick.AddListener(OnChangePlayMode);
             SetModeText();
             consoleQueue.Clear();
+            consoleChange = true;
             ConsoleText.text = "";
             RefreshConsoleView();
         }

@@ -90,6 +90,8 @@ namespace ClientLogic
             myEquipmentIndex = index;
             myRole.OnEquipUpdated -= OnEquipChangeEquipUpdated;
             myRole.OnEquipUpdated += OnEquipChangeEquipUpdated;
+            myRole.myPlayer.OnItemUpdated -= OnEquipChangeItemUpdated;
+            myRole.myPlayer.OnItemUpdated += OnEquipChangeItemUpdated;
 
             Common.Player player = Global.MainMeManager.MainPlayer;
             // The equip hint dialog shows only after the OperateGuide02 group, before the
@@ -129,6 +131,7 @@ namespace ClientLogic
             if (myRole!=null)
             {
                 myRole.OnEquipUpdated -= OnEquipChangeEquipUpdated;
+                myRole.myPlayer.OnItemUpdated -= OnEquipChangeItemUpdated;
             }
         }
 
@@ -325,7 +328,7 @@ namespace ClientLogic
                                 // The role attribute screen is closed before the repair dialog is
                                 // triggered.
                                 BaseGui gui = GuiManager.Instance.GetGui("MyRoleAttrib");
-                                if (gui.IsOpened)
+                                if (gui != null && gui.IsOpened)
                                 {
                                     gui.Close();
                                 }
@@ -510,6 +513,14 @@ namespace ClientLogic
         void OnEquipChangeEquipUpdated()
         {
             RefreshInfo();
+        }
+
+        /// <summary>
+        /// Amounts can change without moving a row, as after a recycle, so every row is rebound.
+        /// </summary>
+        void OnEquipChangeItemUpdated()
+        {
+            RefreshInfo(true);
         }
 
         void SetTextContent( Text target, string content )

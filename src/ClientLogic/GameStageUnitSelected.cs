@@ -2,11 +2,13 @@ namespace ClientLogic
 {
     /// <summary>
     /// A unit of the player is selected: a reachable cell moves it, an enemy in range is
-    /// attacked, another own unit is selected instead.
+    /// attacked, another own unit is selected instead. With move confirmation on, the first click
+    /// on a reachable cell only marks it; with attack confirmation on, an attack is asked first.
     /// </summary>
     public class GameStageUnitSelected : GameStage
     {
         private Unit unit;
+        private Cell markedCell;
 
         public GameStageUnitSelected(CellGrid cellGrid, Unit unit) : base(cellGrid)
         {
@@ -15,6 +17,13 @@ namespace ClientLogic
 
         public override void OnCellClicked(Cell cell)
         {
+            if (Singleton<DataManager>.getInstance().ClientSeting.IsDoubleConfirm() && cell != markedCell && unit.GetReachableCells(cellGrid).ContainsKey(cell))
+            {
+                markedCell = cell;
+                CombatGui.ShowConsole(string.Format("再次点击({0},{1})确认移动", cell.X, cell.Y));
+                return;
+            }
+            markedCell = null;
             if (unit.Move(cellGrid, cell))
             {
                 ((HumanCommander)cellGrid.CurrentCommander).OnUnitMoved(unit);
@@ -26,6 +35,11 @@ namespace ClientLogic
             if (target.CommanderNumber == unit.CommanderNumber)
             {
                 cellGrid.GameStage = new GameStageUnitSelected(cellGrid, target);
+                return;
+            }
+            if (Singleton<DataManager>.getInstance().ClientSeting.attackCheck == 1 && unit.CanAttack(target))
+            {
+                MessageBox.ShowMsg(string.Format("是否攻击{0}？", target.Role.Name), () => unit.Attack(target), () => { return; });
                 return;
             }
             unit.Attack(target);

@@ -83,6 +83,7 @@ namespace ClientLogic
         {
             EquipChange equipChange = GuiManager.Instance.Open(EquipChange.GuiName) as EquipChange;
             equipChange.SetRoleEquipMent(role, slot);
+            equipChange.GuideEquip();
         }
 
         /// <summary>

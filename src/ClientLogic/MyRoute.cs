@@ -52,5 +52,11 @@ namespace ClientLogic
             Close();
             GuiManager.Instance.Open(MainGui.GuiName);
         }
+
+        public override void Close()
+        {
+            base.Close();
+            MyGameSaveD.Instance.SaveAllData();
+        }
     }
 }

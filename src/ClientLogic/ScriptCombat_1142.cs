@@ -35,8 +35,8 @@ namespace ClientLogic
 		
 		public bool Event_2()
 		{
-			// Unlike 106 and 107, destroying 105 or 108 adds no flag in this file.
 			if (UnitDestory(105)) {
+				AddFlag(105);
 				return true;
 			}
 			
@@ -67,6 +67,7 @@ namespace ClientLogic
 		{
 			if (UnitDestory(108)) {
 				ShowDialog(114213);
+				AddFlag(108);
 				return true;
 			}
 			

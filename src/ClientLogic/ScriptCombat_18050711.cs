@@ -113,8 +113,6 @@ namespace ClientLogic
                 Summon(1, 4, 5, 12215, 0);
                 Summon(1, 5, 5, 12216, 0);
                 Summon(1, 6, 6, 12217, 0);
-                // Only 10708, 10709 and 10710 get a flag from this group. Event_2, for 10707, adds
-                // none.
                 AddFlag(10708);
 
                 return true;
@@ -131,6 +129,7 @@ namespace ClientLogic
                 Summon(1, 3, 3, 10318, 0);
                 Summon(1, 4, 4, 10319, 0);
                 Summon(1, 5, 4, 10316, 0);
+                AddFlag(10707);
                 return true;
             }
             return false;

@@ -72,6 +72,9 @@ namespace Game.Tests
             Assert.Equal("新手教学", TextAt("UI/CombatGui/BattleName"));
             Assert.Equal("第1回合", TextAt("UI/CombatGui/RoundNum"));
             Assert.Equal("0", TextAt("UI/CombatGui/BoxLabel/BoxNum"));
+            // Each of the tutorial's four enemies is flagged when sunk, so it is not summoned again.
+            new[] { 105, 108 }.ToList().ForEach(id => UnitOf(id).TakeDamage(10000, UnitOf(1)));
+            Assert.Equal(new[] { 105, 108 }, player.myCombatFlags.OrderBy(id => id));
 
             host.Click("UI/CombatGui/BackButton");
             host.Click("UI/CombatEndGui/EndButton");
@@ -96,7 +99,11 @@ namespace Game.Tests
         {
             GameHost host = StartBattle(1125, RoomType.Battle, 11101);
             Dismiss(host);
+            Singleton<DataManager>.getInstance().ClientSeting.ChangeMoveModel(true);
             host.Click("CombatField/CellGrid/Units/U1");
+            host.Click("CombatField/CellGrid/Cells/3,4");
+            Assert.Equal("再次点击(3,4)确认移动", TextAt("UI/CombatGui/ConsoleText"));
+            Assert.NotEqual(Cell.FindCell(Grid.Cells, 3, 4), UnitOf(1).Cell);
             host.Click("CombatField/CellGrid/Cells/3,4");
             Assert.Equal(Cell.FindCell(Grid.Cells, 3, 4), UnitOf(1).Cell);
             Assert.Equal("吹雪 移动到(3,4)", TextAt("UI/CombatGui/ConsoleText"));
@@ -105,6 +112,11 @@ namespace Game.Tests
             enemy.Place(Cell.FindCell(Grid.Cells, 4, 4));
             UnitOf(1).HitRateBonus = 1000;
             host.Click("CombatField/CellGrid/Units/U1103");
+            Assert.Equal("是否攻击敌驱逐舰？", TextAt("UI/MessageBox/myMsgText"));
+            host.Click("UI/MessageBox/myCancelBtn");
+            Assert.Equal(80, enemy.HitPoints);
+            host.Click("CombatField/CellGrid/Units/U1103");
+            host.Click("UI/MessageBox/myConfirmBtn");
 
             Assert.Equal(80 - (20 - 3), enemy.HitPoints);
             Assert.Equal("吹雪 用127mm主炮攻击敌驱逐舰 造成17伤害", TextAt("UI/CombatGui/ConsoleText"));
@@ -215,6 +227,7 @@ namespace Game.Tests
             Assert.Equal("胜利！", TextAt("UI/CombatEndGui/EndInfoText"));
             int chests = GameHost.Find("UI/VictorySpoilsGui/SpoilsList").transform.childCount;
             Assert.True(chests >= 2);
+            Assert.Equal(chests.ToString(), TextAt("UI/CombatGui/BoxLabel/BoxNum"));
             Assert.Contains(1126, player.completedEvents);
             Assert.Equal(1, player.MyCompletedMainChapter);
             Assert.Equal(1, player.MyCompletedSubChapter);
@@ -271,19 +284,19 @@ namespace Game.Tests
         {
             StartBattle(1125, RoomType.Battle, 11101);
             UnitOf(1103).TakeDamage(10000, null);
-            // 40 over the two ships of side 0.
-            Assert.Equal(20, UnitOf(1).Role.Exp);
-            Assert.Equal(20, UnitOf(2).Role.Exp);
+            // 45 over the two ships of side 0.
+            Assert.Equal(22, UnitOf(1).Role.Exp);
+            Assert.Equal(22, UnitOf(2).Role.Exp);
 
             UnitOf(1).AddExp(80);
             Assert.Equal(2, UnitOf(1).Role.Level);
-            Assert.Equal(0, UnitOf(1).Role.Exp);
+            Assert.Equal(2, UnitOf(1).Role.Exp);
         }
 
         [Theory]
         [InlineData(1, 2, 2, 1, 2, 1)]
         [InlineData(2, 2, 2, 1, 2, 2)]
-        [InlineData(1, 2, 1, 1, 1, 2)]
+        [InlineData(2, 1, 1, 2, 2, 1)]
         public void ChapterProgressOnlyMovesForward(int main, int sub, int doneMain, int doneSub, int expectMain, int expectSub)
         {
             StartBattle(1126, RoomType.Battle, 11102);
@@ -314,6 +327,9 @@ namespace Game.Tests
             GameHost host = StartBattle(1125, RoomType.Battle, 11101);
             UnitOf(1103).TakeDamage(10000, UnitOf(1));
             Assert.Contains(1103, player.myCombatFlags);
+            UnitOf(1).Move(Grid, Cell.FindCell(Grid.Cells, 2, 2));
+            host.Wait(0.2f);
+            Assert.NotEqual(0, GameHost.Find("UI/CombatGui/Consoleview").transform.childCount);
 
             player.MyRoomType = RoomType.Ectype;
             player.MyMapId = 1141;
@@ -321,6 +337,8 @@ namespace Game.Tests
             host.Frame();
 
             Assert.DoesNotContain(Grid.AllUnits, u => u.UnitId == 1103);
+            // The first battle's log is gone.
+            Assert.Equal(0, GameHost.Find("UI/CombatGui/Consoleview").transform.childCount);
             Assert.Contains(Grid.AllUnits, u => u.UnitId == 1104);
         }
 

@@ -89,7 +89,9 @@ namespace Game.Tests
         {
             GameHost host = OpenChapters();
             Player player = Global.MainMeManager.MainPlayer;
+            player.completedEvents.Add(1125);
             host.Click(Row + "0/Item0/myBackGround");
+            Assert.Equal("港外遭遇战 已完成", TextAt("ChapterMap/Event_11101/Label"));
             player.AddProperty(Property.MONEY, 100);
             Assert.Equal("5100", TextAt("UI/ChapterGui/myMoneyText"));
             player.MyEventId = 11101;
@@ -100,6 +102,8 @@ namespace Game.Tests
             host.Click("UI/ChapterGui/ResetButton");
             host.Click("UI/MessageBox/myConfirmBtn");
             Assert.Equal(0, player.MyEventId);
+            Assert.Equal("港外遭遇战 出击", TextAt("ChapterMap/Event_11101/Label"));
+            Assert.EndsWith("未开放", TextAt("ChapterMap/Event_11102/Label"));
 
             host.Click("UI/ChapterGui/RoleButton");
             Assert.True(player.IsChapterRole);

@@ -73,8 +73,10 @@ namespace Game.Tests
         public void ASlotIsFittedFromTheListWithItsLoadBarAndUnloadedAgain()
         {
             GameHost host = OpenFleet();
+            Global.MainMeManager.MainPlayer.myCompletedGroupGuides.Add("OperateGuide02");
             host.Click("UI/MyRoleFormation/myReturnRoleInfoBtn");
             host.Click("UI/MyRoleInfo/loopVerticalScrollRect/0/Slot1");
+            Assert.Equal("从列表中选择装备装上。", TextAt("UI/Guide/myContentText"));
             Assert.Equal("40mm副炮", TextAt("UI/EquipChange/loopVerticalScrollRect/0/Item/myBackGround/myNameText"));
 
             host.Click("UI/EquipChange/loopVerticalScrollRect/0/Item/myBackGround/myEquipBtn");
@@ -132,6 +134,7 @@ namespace Game.Tests
             Assert.Equal(iron + 6, player.GetPropertyAmount(Property.IRON));
             // One left in the baggage, one fitted.
             Assert.Equal(2, player.GetPropertyAmount(111));
+            Assert.Equal("x1", TextAt("UI/EquipChange/loopVerticalScrollRect/0/Item/myBackGround/myNumText"));
         }
 
         [Fact]
@@ -178,6 +181,7 @@ namespace Game.Tests
 
             player.myRouteTime[1] = DateTime.Now.AddMinutes(-90).Ticks;
             host.Click("UI/MyRoute/myReturnBtn");
+            Assert.True(MyGameSaveD.Instance.LoadAllData().myRouteTime.ContainsKey(1));
             host.Click("UI/MainGui/myRouteBtn");
             Assert.Equal("1小时30分", TextAt(Routes + "0/Item/myTimeText"));
             Assert.Equal("900", TextAt(Routes + "0/Item/myItemAText"));

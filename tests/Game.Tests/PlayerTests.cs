@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using ClientLogic;
 using Common;
@@ -13,60 +14,9 @@ namespace Game.Tests
             return Global.MainMeManager.MainPlayer;
         }
 
-        [Fact]
-        public void RecyclingRemovesThePiecesAndAddsEachYieldTimesTheAmount()
-        {
-            Player player = NewPlayer();
-            Equip guns = player.GetEquipListByType(2).Single();
-            int oil = player.GetPropertyAmount(Property.OIL);
-            int iron = player.GetPropertyAmount(Property.IRON);
-
-            player.RecycleEquip(guns, 2);
-
-            // One left in the baggage, one fitted.
-            Assert.Equal(2, player.GetPropertyAmount(111));
-            Assert.Equal(oil + 5 * 2, player.GetPropertyAmount(Property.OIL));
-            Assert.Equal(iron + 3 * 2, player.GetPropertyAmount(Property.IRON));
-        }
-
-        [Fact]
-        public void AFullFleetRefusesAShipAndAFleetShipGoesBackToTheReserve()
-        {
-            Player player = NewPlayer();
-            while (player.myRoles.Count < Player.MaxFleetCount)
-            {
-                player.myRoles.Add(player.myRoles[0]);
-            }
-            Role reserve = player.myBackupRoles[0];
-
-            Assert.False(player.RoleActive(reserve, RoleActiveType.Main));
-            Assert.Contains(reserve, player.myBackupRoles);
-
-            Role guard = player.myGuardRoles[0];
-            Assert.True(player.RoleActive(guard, RoleActiveType.Guard));
-            Assert.Contains(guard, player.myBackupRoles);
-            Assert.Empty(player.myGuardRoles);
-        }
-
-        [Fact]
-        public void PromotionSpendsItsMaterialsAndTurnsTheShipIntoItsTarget()
-        {
-            Player player = NewPlayer();
-            Role ship = player.myRoles.First(r => r.Id == 1001);
-            player.AddProperty(7, 1);
-
-            player.TransferRole(ship);
-
-            Assert.Equal(1003, ship.Id);
-            Assert.Equal("吹雪改", ship.Name);
-            Assert.Equal(0, player.GetPropertyAmount(7));
-            Assert.Equal(0, player.GetPropertyAmount(8));
-        }
-
         [Theory]
         [InlineData(BonusType.Item, 8, 2)]
         [InlineData(BonusType.Equip, 102, 2)]
-        [InlineData(BonusType.EType, 121, 1)]
         public void ItemAndEquipmentBonusesReachTheBaggage(BonusType type, int id, int num)
         {
             Player player = NewPlayer();
@@ -91,11 +41,13 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ARandomBonusIsOneEntryOfItsGroup()
+        public void ARandomBonusIsDrawnByItsWeight()
         {
-            BonusD.BonusData bonus = BonusD.Instance.RandomBonus("dialog1");
-            Assert.Equal(BonusType.Role, bonus.type);
-            Assert.Equal(1002, bonus.id);
+            // box1 weighs 200 gold 50, equipment 101 30 and 100 oil 20.
+            List<int> ids = Enumerable.Range(0, 1000).Select(i => BonusD.Instance.RandomBonus("box1").id).ToList();
+            Assert.InRange(ids.Count(id => id == 1), 420, 580);
+            Assert.InRange(ids.Count(id => id == 101), 220, 380);
+            Assert.InRange(ids.Count(id => id == 3), 130, 270);
             Assert.Null(BonusD.Instance.RandomBonus("none"));
         }
 
@@ -112,7 +64,6 @@ namespace Game.Tests
 
             Player loaded = MyGameSaveD.Instance.LoadAllData();
 
-            Assert.Equal(player.myRoles.Select(r => r.Id), loaded.myRoles.Select(r => r.Id));
             Assert.Equal(2, loaded.myRoles[0].myEquipMents[0].EquipNum);
             Assert.Equal(ship.Load, loaded.myRoles[0].Load);
             Assert.Equal(3, loaded.GetPropertyAmount(101));

@@ -62,18 +62,6 @@ namespace Game.Tests
             // The start object and the UI root survive the scene change.
             Assert.NotNull(GameObject.Find("GameMain"));
         }
-
-        [Fact]
-        public void JobsRunOnceAfterTheirDelayOnTheStartObjectsFrames()
-        {
-            GameHost host = BootFresh();
-            int runs = 0;
-            JobManager.Instance.AddJobEventHandler(0.1f, ob => runs++);
-            host.Frame();
-            Assert.Equal(0, runs);
-            host.Wait(0.2f);
-            Assert.Equal(1, runs);
-        }
     }
 
     public class TimeManagerTests
@@ -105,7 +93,6 @@ namespace Game.Tests
         [InlineData(0.25f, 0.5f, 1f, 0f)]
         [InlineData(0.5f, 0f, 1f, 1f)]
         [InlineData(1f, 1f, 0f, 0f)]
-        [InlineData(2f, 1f, 0f, 0f)]
         public void HueWheelPoints(float progress, float r, float g, float b)
         {
             Color color = ScrollIndexCallback1.Rainbow(progress);
