@@ -83,7 +83,6 @@ namespace Example
             GameObject go = Find(path);
             Pointer<IPointerUpHandler>(go, h => h.OnPointerUp(new PointerEventData()));
             Pointer<IPointerClickHandler>(go, h => h.OnPointerClick(new PointerEventData()));
-            go.SendMessage("OnMouseUpAsButton", null);
             Frame();
         }
 

@@ -38,14 +38,12 @@ namespace UnityEngine
             pendingScene = null;
             SceneManager.active = new Scene("");
             Time.time = 0;
-            Time.deltaTime = 0;
             Input.Clear();
         }
 
         /// <summary>One frame: time, a pending scene load, Start, Update, coroutines, then deferred destroys.</summary>
         public static void RunFrame(float deltaTime)
         {
-            Time.deltaTime = deltaTime;
             Time.time += deltaTime;
             if (pendingScene != null)
             {
@@ -287,7 +285,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float time { get; internal set; }
-        public static float deltaTime { get; internal set; }
     }
 
     public enum TouchPhase
@@ -355,7 +352,7 @@ namespace UnityEngine
         public static readonly List<string> OpenedUrls = new List<string>();
 
         public static string persistentDataPath { get; set; } =
-            System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "NavalTactics");
+            System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.DoNotVerify), "NavalTactics");
 
         public static void OpenURL(string url)
         {

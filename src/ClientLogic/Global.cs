@@ -1,4 +1,3 @@
-
 namespace ClientLogic
 {
     public static class Global
