@@ -34,14 +34,6 @@ namespace ClientLogic
             }
         }
 
-        void OnMouseExit()
-        {
-            if (CellDehighlighted != null)
-            {
-                CellDehighlighted(this, EventArgs.Empty);
-            }
-        }
-
         public List<Cell> GetNeighbours(List<Cell> cells)
         {
             int[,] steps = Y % 2 == 0 ? evenRowSteps : oddRowSteps;
