@@ -6,11 +6,14 @@ namespace ClientLogic
 {
     /// <summary>
     /// One cell of the battle map at its offset coordinates (X, Y), odd rows shifted right. A
-    /// click on it raises CellClicked; chests dropped on it wait there until collected.
+    /// click on it raises CellClicked, the pointer entering and leaving it CellHighlighted and
+    /// CellDehighlighted; chests dropped on it wait there until collected.
     /// </summary>
     public class Cell : MonoBehaviour
     {
         public event EventHandler CellClicked;
+
+        public event EventHandler CellHighlighted;
 
         public event EventHandler CellDehighlighted;
 
@@ -31,6 +34,22 @@ namespace ClientLogic
             if (CellClicked != null)
             {
                 CellClicked(this, EventArgs.Empty);
+            }
+        }
+
+        void OnMouseEnter()
+        {
+            if (CellHighlighted != null)
+            {
+                CellHighlighted(this, EventArgs.Empty);
+            }
+        }
+
+        void OnMouseExit()
+        {
+            if (CellDehighlighted != null)
+            {
+                CellDehighlighted(this, EventArgs.Empty);
             }
         }
 

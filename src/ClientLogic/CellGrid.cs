@@ -148,6 +148,7 @@ namespace ClientLogic
             foreach (var cell in Cells)
             {
                 cell.CellClicked += OnCellClicked;
+                cell.CellHighlighted += OnCellHighlighted;
                 cell.CellDehighlighted += OnCellDehighlighted;
             }
 

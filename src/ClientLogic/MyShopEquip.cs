@@ -58,6 +58,10 @@ namespace ClientLogic
                 player.OnItemUpdated -= OnShopItemUpdated;
                 player.OnItemUpdated += OnShopItemUpdated;
             }
+            else
+            {
+                return;
+            }
             //判断是否需要显示新装备按钮
             myNewRoleGo.MySetActive(player.HasNewShopRole());
             //刷新装备

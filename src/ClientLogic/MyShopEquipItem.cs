@@ -65,8 +65,9 @@ namespace ClientLogic
         }
         void OnClickBtn()
         {
-            // The entity is created on the first click and reused on later clicks.
-            if (myEquip == null)
+            // The entity is created on the first click and reused until the slot holds another
+            // equipment.
+            if (myEquip == null || myEquip.ClassId != myClassId)
             {
                 myEquip = PropertyD.Instance.CreatePropertyEntity<Equip>(myClassId);
             }

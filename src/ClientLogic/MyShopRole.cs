@@ -60,6 +60,10 @@ namespace ClientLogic
                 player.OnRoleUpdated -= OnShopRoleUpdated;
                 player.OnRoleUpdated += OnShopRoleUpdated;
             }
+            else
+            {
+                return;
+            }
             // The list is reloaded before drawing so the row count matches it. Force is off here;
             // the empty first snapshot still makes IsItemChanged report a change once cells exist.
             RefreshRoleList();

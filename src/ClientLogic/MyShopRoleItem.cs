@@ -69,9 +69,10 @@ namespace ClientLogic
             }
             MyRoleAttrib myGui = GuiManager.Instance.Open(MyRoleAttrib.GuiName) as MyRoleAttrib;
             myGui.gameObject.MySetActive(true);
-            if (myRole == null)
+            if (myRole == null || myRole.Id != myClassId)
             {
-                // The role is generated on the first click and reused after that.
+                // The role is generated on the first click and reused until the slot holds
+                // another ship.
                 myRole = Singleton<GameRoleManager>.getInstance().GenerateRole(false, new RoleCreateInfo(myClassId.ToString(), 1, 0));
             }
             myGui.SetRoleAttrib(myRole, true);

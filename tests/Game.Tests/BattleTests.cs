@@ -123,6 +123,39 @@ namespace Game.Tests
             Assert.Equal(30 - 2, UnitOf(1).Ammo);
         }
 
+        class HoverStage : GameStage
+        {
+            public readonly List<string> Seen = new List<string>();
+
+            public HoverStage(CellGrid cellGrid) : base(cellGrid)
+            {
+            }
+
+            public override void OnCellSelected(Cell cell)
+            {
+                Seen.Add("selected " + cell.name);
+            }
+
+            public override void OnCellDeselected(Cell cell)
+            {
+                Seen.Add("deselected " + cell.name);
+            }
+        }
+
+        [Fact]
+        public void ThePointerEnteringAndLeavingACellReachesTheStage()
+        {
+            StartBattle(1125, RoomType.Battle, 11101);
+            HoverStage stage = new HoverStage(Grid);
+            Grid.GameStage = stage;
+            GameObject cell = GameHost.Find("CombatField/CellGrid/Cells/3,4");
+
+            cell.SendMessage("OnMouseEnter", null);
+            cell.SendMessage("OnMouseExit", null);
+
+            Assert.Equal(new[] { "selected 3,4", "deselected 3,4" }, stage.Seen);
+        }
+
         [Fact]
         public void AMoveIsRefusedBeyondTheShipsMovementAndOnOtherShips()
         {

@@ -52,16 +52,33 @@ namespace Game.Tests
             Assert.False(GuiManager.Instance.GetGui(SystemNotify.GuiName).IsOpened);
         }
 
+        /// <summary>
+        /// The list reuses a row for another row as it scrolls; its slots then hold other items.
+        /// </summary>
+        static void ScrollFirstRowTo(GameHost host, string row, int index)
+        {
+            GameHost.Find(row.TrimEnd('/')).SendMessage("ScrollCellIndex", index);
+            host.Wait(0.2f);
+        }
+
         [Fact]
         public void AShipsAttributesShowFromTheShopWithItsPrice()
         {
-            GameHost host = OpenShop();
+            GameHost host = StartTests.BootFresh();
+            Global.MainMeManager.MainPlayer.MainChapter = 2;
+            host.Click("UI/Login/myLoginBtn");
+            host.Click("UI/MainGui/myShopBtn");
 
             host.Click(RoleRow + "Item1/myBackGround");
 
             Assert.Equal("绫波", StartTests.TextAt("UI/MyRoleAttrib/myNameText"));
             Assert.Equal("耐久: 130/130", StartTests.TextAt("UI/MyRoleAttrib/myHpText"));
             Assert.Equal("价格: 1200", StartTests.TextAt("UI/MyRoleAttrib/myPriceText"));
+
+            host.Click("UI/MyRoleAttrib/myReturnBtn");
+            ScrollFirstRowTo(host, RoleRow, 1);
+            host.Click("UI/MyShopRole/loopVerticalScrollRect/1/Item1/myBackGround");
+            Assert.Equal("间宫", StartTests.TextAt("UI/MyRoleAttrib/myNameText"));
         }
 
         [Fact]
@@ -82,6 +99,21 @@ namespace Game.Tests
             host.Click(EquipRow + "Item1/myBackGround/myBuyBtn");
             Assert.Equal("2", StartTests.TextAt(EquipRow + "Item1/myBackGround/myNumText"));
             Assert.Equal("4200", StartTests.TextAt("UI/MyShopEquip/myMoneyText"));
+
+            ScrollFirstRowTo(host, EquipRow, 1);
+            host.Click("UI/MyShopEquip/loopVerticalScrollRect/1/Item1/myBackGround");
+            Assert.Equal("高压锅炉", StartTests.TextAt("UI/EquipInfo/myNameText"));
+        }
+
+        [Fact]
+        public void WithNoPlayerYetTheShopPagesSetUpNothing()
+        {
+            GameHost host = OpenShop();
+            host.Click("UI/MyShopRole/myEquipBtn");
+            Global.MainMeManager.Player = null;
+
+            ((MyShopEquip)GuiManager.Instance.GetGui(MyShopEquip.GuiName)).SetMyShopEquip();
+            ((MyShopRole)GuiManager.Instance.GetGui(MyShopRole.GuiName)).SetMyShopRole();
         }
 
         [Fact]
