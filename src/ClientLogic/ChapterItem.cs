@@ -87,6 +87,10 @@ namespace ClientLogic
                 MessageBox.ShowMsg("是否从头开始本战役？",
                     () =>
                     {
+                        if (myFlag.activeInHierarchy)
+                        {
+                            player.MyNewChapter = false;
+                        }
                         player.MainChapter = myMainChapter;
                         player.SubChapter = mySubChapter;
                         player.MyRoomType = RoomType.Chapter;

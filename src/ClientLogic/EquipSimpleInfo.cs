@@ -38,6 +38,7 @@ namespace ClientLogic
         {
             base.Open();
 
+            myReturnBtn.onClick.RemoveAllListeners();
             myReturnBtn.onClick.AddListener(Close);
 
         }

@@ -72,6 +72,11 @@ namespace ClientLogic
             }
 
             DialogTemplate dialog = DialogD.Instance.GetDialogTemplate(dialogId);
+            if (dialog == null)
+            {
+                GameObjectD.MySetActive(gameObject, false);
+                return;
+            }
             if (dialog.ApplyScript != 0)
             {
                 // Body clicks pass choice 0 to the script.
@@ -151,8 +156,8 @@ namespace ClientLogic
 
         public void SetDialog(int _dialogId, bool canBlockGuide = true)
         {
-            // The id is stored even when it is unknown. A later button click then finds no
-            // template and hides the dialog.
+            // The id is stored even when it is unknown. A later click then finds no template and
+            // hides the dialog.
             dialogId = _dialogId;
             CanBlockGuide = canBlockGuide;
             DialogTemplate dialog = DialogD.Instance.GetDialogTemplate(dialogId);
