@@ -1,356 +1,246 @@
-using DG.Tweening;
-using SimpleJSON;
 using UnityEngine;
-using UnityEngine.EventSystems;
+using System.Collections;
+using System.Collections.Generic;
 using UnityEngine.UI;
+using Common;
 
 namespace ClientLogic
 {
     /// <summary>
-    /// Each Event_ method checks its own condition and returns true only after its actions have
-    /// run. A false return means nothing was changed.
+    /// Battle HUD showing the battle name, loot box count, round number, play mode, message log and
+    /// unit details.
     /// </summary>
-    public class ScriptCombat_1001 : CombatEventListener
+    public class CombatGui : BaseGui
     {
-        public bool Event_1()
-        {
-            if (MyRoundNum == 2)
-            {
-                // This shares the round-2 trigger with Event_2, so these summons and Event_2's
-                // moves come due in the same round.
-                Summon(0, 4, 10, 1201, 0);
-                Summon(0, 7, 8, 1202, 0);
-                return true;
-            }
-            return false;
-        }
+        public static readonly string GuiName = "CombatGui";
+        public Button BackButton;
+        public Button EndTurnButton;
+        public Text BattleName;
+        public Text BoxNum;
+        public Text RoundNum;
+        public Button SettingBtn;
+        public Button ModeBtn;
+        public Text ModeText;
+        public Text ConsoleText;
+        public LoopVerticalScrollRect Consoleview;
+        public UnitInfoTemplate UnitInfo;
+        private CellGrid cellGrid;
+        private ScrollIndexCallback1[] myScrollIndexCallback1s;
+        private bool consoleChange = true;
+        private Queue<string> consoleQueue = new Queue<string>();
 
-        public bool Event_2()
+        public CombatGui()
         {
-            if (MyRoundNum == 2)
-            {
-                MoveTo(1, 10197, 5, 6);
-                MoveTo(1, 10198, 6, 6);
-                return true;
-            }
-            return false;
-        }
-    }
-    
-    public class ScriptCombat_1011 : CombatEventListener
-    {
-        public bool Event_1()
-        {
-            if (MyRoundNum == 1)
-            {
-                ShowStory(101101);
-                return true;
-            }
-            return false;
-        }
-
-        public bool Event_2()
-        {
-            if (MyRoundNum == 2)
-            {
-                ShowStory(101102);
-                return true;
-            }
-            return false;
-        }
-    }
-
-    
-    public class ScriptCombat_1012 : CombatEventListener
-    {
-        public bool Event_1()
-        {
-            if (MyRoundNum == 1)
-            {
-                ShowStory(101201);
-                return true;
-            }
-
-            return false;
 
         }
-    }
 
-    
-    public class ScriptCombat_1013 : CombatEventListener
-    {
-        public bool Event_1()
+        /// <summary>
+        /// The static helpers do nothing when no CombatGui is registered with GuiManager.
+        /// </summary>
+        public static void ShowConsole(string text)
         {
-            if (MyRoundNum == 1)
-            {
-                ShowStory(101301);
-                return true;
-            }
-
-            return false;
-        }
-    }
-    
-    public class ScriptCombat_1014 : CombatEventListener
-    {
-        public bool Event_1()
-        {
-            if (MyRoundNum == 1)
-            {
-                ShowStory(101401);
-                return true;
-            }
-            return false;
-        }
-    }
-    
-    public class ScriptCombat_1015 : CombatEventListener
-    {
-        public bool Event_1()
-        {
-            if (MyRoundNum == 1)
-            {
-                ShowStory(101501);
-                return true;
-            }
-            return false;
-        }
-    }
-    
-    public class ScriptCombat_1016 : CombatEventListener
-    {
-        public bool Event_1()
-        {
-            if (MyRoundNum == 1)
-            {
-                ShowStory(101601);
-                return true;
-            }
-            return false;
+            BaseGui gui = GuiManager.Instance.GetGui(GuiName);
+            if (gui == null)
+                return;
+            CombatGui cg = gui as CombatGui;
+            cg.SetConsoleMsg(text);
         }
 
-        public bool Event_2()
+        public static void SetUnitInfo(Unit unit)
         {
-            if (MyRoundNum == 3)
-            {
-                ShowStory(101602);
-                // The story is shown first, and the three side-0 units are summoned after it in
-                // round 3.
-                Summon(0, 13, 10, 11385, 0);
-                Summon(0, 14, 9, 11388, 0);
-                Summon(0, 14, 10, 11386, 0);
-                return true;
-            }
-            return false;
-        }
-    }
-    
-    public class ScriptCombat_19141208 : CombatEventListener
-    {
-        public bool Event_1()
-        {
-            if (MyRoundNum == 1)
-            {
-                ShowStory(19141208);
-                return true;
-            }
-            return false;
+            BaseGui gui = GuiManager.Instance.GetGui(GuiName);
+            if (gui == null)
+                return;
+
+            CombatGui cg = gui as CombatGui;
+            cg.ShowUnitInfo(unit);
         }
 
-        public bool Event_2()
+        public static void HideUnitInfo()
         {
-            if (MyRoundNum == 2)
-            {
-                ShowStory(19141209);
-                Summon(1,3,1,10701,0);
-                Summon(1,2,2,10703,0);
-                return true;
-            }
-            return false;
-        }
-    }
-    
-    public class ScriptCombat_18940917 : CombatEventListener
-    {
-        public bool Event_1()
-        {
-            if (MyRoundNum == 1)
-            {
-                ShowStory(18940917);
-                return true;
-            }
-            return false;
+            BaseGui gui = GuiManager.Instance.GetGui(GuiName);
+            if (gui == null)
+                return;
+            CombatGui cg = gui as CombatGui;
+            cg.HideUnit();
         }
 
-        public bool Event_2()
+        public void ShowUnitInfo(Unit unit)
         {
-            if (MyRoundNum == 3)
-            {
-                ShowStory(18940918);
-                Summon(0,12,9,1601,0);
-                Summon(0,12,10,2602,0);
-                Summon(0,13,9,12699,0);
-                return true;
-            }
-            return false;
-        }
-    }
-    
-    public class ScriptCombat_18940725 : CombatEventListener
-    {
-        public bool Event_1()
-        {
-            if (MyRoundNum == 1)
-            {
-                ShowStory(18940725);
-                return true;
-            }
-            return false;
-        }
-    }
-    
-    public class ScriptCombat_19150124 : CombatEventListener
-    {
-        public bool Event_1()
-        {
-            if (MyRoundNum == 1)
-            {
-                ShowStory(19150124);
-                return true;
-            }
-
-            return false;
-        }
-    }
-    
-    public class ScriptCombat_19160531 : CombatEventListener
-    {
-        public bool Event_1()
-        {
-            if (MyRoundNum == 1)
-            {
-                ShowStory(19160531);
-                return true;
-            }
-
-            return false;
+            this.UnitInfo.gameObject.SetActive(true);
+            this.UnitInfo.SetUnit(unit);
         }
 
-        public bool Event_2()
+        public void HideUnit()
         {
-            if (MyRoundNum == 2)
-            {
-                ShowStory(19160601);
-                // Round 2 brings eight side-1 units in a diagonal: the second argument rises from
-                // 8 to 15 while the third falls from 4 to 0. Every one carries 120 in the last
-                // argument.
-                Summon(1, 8,4,226,120);
-                Summon(1, 9,3,225,120);
-                Summon(1, 10,3,227,120);
-                Summon(1,  11,2,228,120);
-                Summon(1, 12,2,221,120);
-                Summon(1, 13,1,222,120);
-                Summon(1, 14,1,223,120);
-                Summon(1,  15,0,224,120);
+            this.UnitInfo.gameObject.SetActive(false);
+        }
 
-                return true;
+        public override void Open()
+        {
+            base.Open();
+
+            // Requires CombatField/CellGrid to exist at Open. The events added here are removed in
+            // Close, so each Open must be paired with a Close, or every handler fires twice.
+            this.cellGrid = GameObject.Find("CombatField/CellGrid").GetComponent<CellGrid>();
+            if (this.cellGrid)
+            {
+                this.cellGrid.BoxNumChange += OnBoxNumChange;
+                this.cellGrid.RoundNumChange += OnRoundNumChange;
             }
 
-            return false;
-        }
-        
-        public bool Event_3()
-        {
-            if (MyRoundNum == 4)
-            {
-                ShowStory(19160602);
-               Summon(1,6,3,229,120);
-                Summon(1, 7,2,230,120);
-                Summon(1, 8,2,231,120);
-                Summon(1, 9,1,232,120);
-                Summon(1, 6,2,234,120);
-                Summon(1, 7,2,235,120);
-                Summon(1, 8,1,236,120);
-                Summon(1,  9,1,237,120);
-                return true;
-            }
+            this.BoxNum.text = "0";
 
-            return false;
-        }
-        
-        public bool Event_4()
-        {
-            if (MyRoundNum == 5)
-            {
-                ShowStory(19160603);
-                // Side 0 answers in round 5 with thirteen units. All of them carry 60 in the last
-                // argument, where side 1's waves carry 120.
-                Summon(0, 2,10,309,60);
-                Summon(0, 3,10,324,60);
-                Summon(0, 4,11,311,60);
-                Summon(0, 5,11,314,60);
-                Summon(0, 6,12,305,60);
-                Summon(0, 7,12,306,60);
-                Summon(0, 8,13,308,60);
-                Summon(0, 9,13,321,60);
-                Summon(0,  3,8,11331,60);
-                Summon(0,  5,9,11332,60);
-                Summon(0,  7,10,11333,60);
-                Summon(0,  9,11,11334,60);
-                Summon(0,  11,12,11335,60);
-                return true;
-            }
+            this.BattleName.text = Common.RoomD.Instance.GetRoomTemplate(Global.MainMeManager.MainPlayer.GetMapID()).Chapter;
 
-            return false;
-        }
-        
-        public bool Event_5()
-        {
-            // Unlike the events before it, this keys on EnemyRoundNum, so it follows the enemy's
-            // round count.
-            if (EnemyRoundNum == 5)
-            {
-                ShowStory(19160604);
-                // Both sides get the same change: hit rate +200 and dodge -100. Here -1 stands
-                // where the per-unit calls in other stages pass a unit id.
-                AdjustHitRate(0, 200,-1);
-                AdjustDodge(0, -100,-1);
-                AdjustHitRate(1, 200,-1);
-                AdjustDodge(1, -100,-1);
-               
-                return true;
-            }
+            // Listeners are added on every Open and cleared in Close, so a second Open without a
+            // Close doubles every click.
+            this.BackButton.onClick.AddListener(BackHome);
+            this.EndTurnButton.onClick.AddListener(Endturn);
 
-            return false;
+            this.SettingBtn.onClick.AddListener(OpenSettingGUI);
+
+            this.ModeBtn.onClick.AddListener(OnChangePlayMode);
+            SetModeText();
+            consoleQueue.Clear();
+            consoleChange = true;
+            ConsoleText.text = "";
+            RefreshConsoleView();
         }
-    }
-    
-    public class ScriptCombat_1000 : CombatEventListener
-    {
-        public bool Event_1()
+
+        public override void Close()
         {
-            // This fires after round 2 or as soon as unit 101 is gone, whichever comes first. In
-            // both cases 101 is summoned again on side 1.
-            if (MyRoundNum>2|| UnitDestory(101))
+            base.Close();
+
+            this.EndTurnButton.onClick.RemoveAllListeners();
+            this.BackButton.onClick.RemoveAllListeners();
+            this.SettingBtn.onClick.RemoveAllListeners();
+            this.ModeBtn.onClick.RemoveAllListeners();
+
+            if (this.cellGrid)
             {
-                ShowStory(1109);
-                Summon(1,1, 0, 101, 0);
-                AdjustLevel(1,1,-1);
-                return true;
+                this.cellGrid.BoxNumChange -= OnBoxNumChange;
+                this.cellGrid.RoundNumChange -= OnRoundNumChange;
             }
-            return false;
         }
-        
-        public bool Event_2()
+        public void OpenSettingGUI()
         {
-            // This needs exactly three units left, not three or fewer, and the enemy at round 8 or
-            // later.
-            if (MyUnitNum == 3  &&EnemyRoundNum>=8 )
+            SettingsGui openGui = GuiManager.Instance.Open(SettingsGui.GuiName) as SettingsGui;
+            openGui.ShowModelSet(false);
+        }
+
+        /// <summary>
+        /// The text shows only the latest message, while the queue keeps the last 20: the 21st
+        /// message drops the oldest. If ConsoleText is null, the message is not queued but a redraw
+        /// is still flagged.
+        /// </summary>
+        public void SetConsoleMsg(string msg)
+        {
+            if (this.ConsoleText != null)
             {
-                ChangeLevel(1,-1,-1);
-                return true;
+                this.ConsoleText.text = msg;
+                consoleQueue.Enqueue(msg);
+                while (consoleQueue.Count > 20)
+                {
+                    consoleQueue.Dequeue();
+                }
             }
-            return false;
+            consoleChange = true;
+        }
+
+        /// <summary>
+        /// Cycles through three modes, 0 to 1 to 2 and back to 0, which relies on PlayMode's values
+        /// being exactly 0, 1 and 2.
+        /// </summary>
+        private void OnChangePlayMode()
+        {
+            ClientSetting setting = Singleton<DataManager>.getInstance().ClientSeting;
+            int value = (int)setting.PlayMode;
+            value++;
+            value = value % 3;
+            setting.PlayMode = (PlayMode)value;
+            SetModeText();
+        }
+
+        private void SetModeText()
+        {
+            ClientSetting setting = Singleton<DataManager>.getInstance().ClientSeting;
+            // Any mode other than FullManual or HalfAuto shows the full-auto text.
+            if (setting.PlayMode == PlayMode.FullManual)
+            {
+                this.ModeText.text = "全手动移动和攻击";
+            }
+            else if (setting.PlayMode == PlayMode.HalfAuto)
+            {
+                this.ModeText.text = "手动移动+自动攻击";
+            }
+            else
+            {
+                this.ModeText.text = "全自动战斗";
+            }
+        }
+
+        private void OnBoxNumChange()
+        {
+            this.BoxNum.text = this.cellGrid.BoxNum.ToString();
+        }
+
+        private void OnRoundNumChange()
+        {
+            SetRoundNum(this.cellGrid.RoundNum);
+        }
+
+        private void Endturn()
+        {
+            this.cellGrid.EndTurn(0);
+        }
+
+        private void BackHome()
+        {
+            // The back button ends the battle as a loss.
+            this.cellGrid.EndGame(false,"逃跑");
+        }
+
+        private void SetRoundNum(int roundNum)
+        {
+            if (this.RoundNum)
+            {
+                this.RoundNum.text = string.Format("第{0}回合", roundNum);
+            }
+        }
+
+        private void OnMoveToggleChange(bool toggleValue)
+        {
+            Singleton<DataManager>.getInstance().ClientSeting.ChangeMoveModel(toggleValue);
+        }
+
+        /// <summary>
+        /// Polls every 0.1 s until the screen closes. A change made while the view is hidden stays
+        /// flagged and is drawn once the view becomes visible. RefillCells runs only when the count
+        /// changes; otherwise the existing cells are refreshed.
+        /// </summary>
+        private void RefreshConsoleView()
+        {
+            if (this.IsOpened == false)
+                return;
+            if (consoleChange && Consoleview.gameObject.activeInHierarchy)
+            {
+                consoleChange = false;
+                // The snapshot is ordered oldest first, following the queue order.
+                Consoleview.objectsToFill = consoleQueue.ToArray();
+                if (Consoleview.totalCount != consoleQueue.Count)
+                {
+                    Consoleview.totalCount = consoleQueue.Count;
+                    Consoleview.RefillCells();
+                }
+                else
+                {
+                    Consoleview.RefreshCells();
+                }
+            }
+            JobManager.Instance.AddJobEventHandler(0.1f,
+                (ob) => { RefreshConsoleView(); }
+            );
         }
     }
 }
