@@ -122,7 +122,7 @@ namespace ClientLogic
             MapId = Global.MainMeManager.MainPlayer.GetMapID();
             Singleton<GameRoleManager>.getInstance().CurCombat = this;
             // 获得战斗模式
-            ThisRoundMode = Singleton<DataManager>.getInstance().ClientSeting.PlayMode;
+            ThisRoundMode = Singleton<DataManager>.getInstance().ClientSetting.PlayMode;
             BoxNum = 0;
             RoundNum = 1;
             EventDispatcher = new CombatEventDispatcher(this);
@@ -225,7 +225,7 @@ namespace ClientLogic
             {
                 Common.BattleStageTemplate battleStage = Common.BattleStageD.Instance.GetBattleStageTemplate(MapId);
                 bgmAudioSource.clip = (AudioClip)Resources.Load("sound/" + battleStage.bgm, typeof(AudioClip));
-                if (Singleton<DataManager>.getInstance().ClientSeting.DisplayMusic)
+                if (Singleton<DataManager>.getInstance().ClientSetting.DisplayMusic)
                 {
                     bgmAudioSource.Play();
                 }
@@ -308,12 +308,12 @@ namespace ClientLogic
                 }
                 else
                 {
-                    List<Unit> humarUnits = Units.FindAll(u => u.CommanderNumber == 0).ToList();
+                    List<Unit> humanUnits = Units.FindAll(u => u.CommanderNumber == 0).ToList();
                     // The kill experience is split evenly and rounded down. For example, 100 exp
                     // over 3 units gives 33 each, and 1 is lost. With no side-0 units left, the
                     // loop gives nothing.
-                    int exp = (int) Math.Floor(unit.Role.DestoryExp / (float)humarUnits.Count);
-                    foreach (Unit u in humarUnits)
+                    int exp = (int) Math.Floor(unit.Role.DestoryExp / (float)humanUnits.Count);
+                    foreach (Unit u in humanUnits)
                     {
                         u.AddExp(exp);
                     }
@@ -551,7 +551,7 @@ namespace ClientLogic
             if (unit != null)
             {
                 // The course is applied as a rotation about z, and only when models are in use.
-                if (Singleton<DataManager>.getInstance().ClientSeting.UseModel())
+                if (Singleton<DataManager>.getInstance().ClientSetting.UseModel())
                 {
                     unit.transform.eulerAngles = new Vector3(0, 0, course);
                 }
@@ -586,14 +586,14 @@ namespace ClientLogic
 
         private void Update()
         {
-            if (Singleton<DataManager>.getInstance().ClientSeting.MusicSettingChange == true)
+            if (Singleton<DataManager>.getInstance().ClientSetting.MusicSettingChange == true)
             {
                 // The flag is cleared first, so each settings change is handled once.
-                Singleton<DataManager>.getInstance().ClientSeting.MusicSettingChange = false;
+                Singleton<DataManager>.getInstance().ClientSetting.MusicSettingChange = false;
 
                 if (bgmAudioSource != null)
                 {
-                    if (Singleton<DataManager>.getInstance().ClientSeting.DisplayMusic)
+                    if (Singleton<DataManager>.getInstance().ClientSetting.DisplayMusic)
                     {
                         bgmAudioSource.Play();
                     }
@@ -612,10 +612,10 @@ namespace ClientLogic
 				&& Guide.CanShowGuide("OperateGuide04"))
 			{
 				// 攻击按钮开启时玩家是自动攻击模式
-				Singleton<DataManager>.getInstance().ClientSeting.PlayMode = PlayMode.Manual;
+				Singleton<DataManager>.getInstance().ClientSetting.PlayMode = PlayMode.Manual;
                 // The tutorial turns attack confirmation off together with switching to manual
                 // play.
-                Singleton<DataManager>.getInstance().ClientSeting.ChangeAttackCheck(false);
+                Singleton<DataManager>.getInstance().ClientSetting.ChangeAttackCheck(false);
 				NotifyDialogManager.ShowDialog(100120, true);
 			}
 

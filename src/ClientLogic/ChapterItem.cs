@@ -21,7 +21,7 @@ namespace ClientLogic
         }
         /// <summary>
         /// The new-chapter flag shows only when MyNewChapter is set and this slot is the chapter
-        /// that CalCNextChapter gives after the last completed one.
+        /// that CalcNextChapter gives after the last completed one.
         /// </summary>
         public void SetChapterContentItem(int mainChapter, int subChapter)
         {
@@ -31,12 +31,12 @@ namespace ClientLogic
             if (newChapterFlag)
             {
                 Player myPlayer = Global.MainMeManager.MainPlayer;
-                int mainChapter1 = myPlayer.MyCompletedMainChapter;
-                int subChapter1 = myPlayer.MyCompletedSubChapter;
+                int nextMainChapter = myPlayer.MyCompletedMainChapter;
+                int nextSubChapter = myPlayer.MyCompletedSubChapter;
                 // Works on local copies, so the player's completed-chapter fields are not moved by
                 // the ref call.
-                RoomD.Instance.CalCNextChapter(ref mainChapter1, ref subChapter1);
-                if (mainChapter1 == myMainChapter && subChapter1 == subChapter)
+                RoomD.Instance.CalcNextChapter(ref nextMainChapter, ref nextSubChapter);
+                if (nextMainChapter == myMainChapter && nextSubChapter == subChapter)
                 {
                     GameObjectD.MySetActive(this.myFlag, true);
                 }

@@ -79,8 +79,8 @@ namespace ClientLogic
                     BaseGui chapterLevelUI = GuiManager.Instance.Open(ChapterContent.GuiName);
                     GameObjectD.MySetActive(chapterLevelUI.gameObject, true);
                     (chapterLevelUI as ChapterContent).SetChapterContent();
-                    BaseGui openGuit = GuiManager.Instance.Open(ChapterFinish.GuiName);
-                    GameObjectD.MySetActive(openGuit.gameObject, true);
+                    BaseGui openGui = GuiManager.Instance.Open(ChapterFinish.GuiName);
+                    GameObjectD.MySetActive(openGui.gameObject, true);
                 }
                 else
                 {

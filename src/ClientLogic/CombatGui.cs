@@ -154,7 +154,7 @@ namespace ClientLogic
         /// </summary>
         private void OnChangePlayMode()
         {
-            ClientSetting setting = Singleton<DataManager>.getInstance().ClientSeting;
+            ClientSetting setting = Singleton<DataManager>.getInstance().ClientSetting;
             int value = (int)setting.PlayMode;
             value++;
             value = value % 3;
@@ -164,7 +164,7 @@ namespace ClientLogic
 
         private void SetModeText()
         {
-            ClientSetting setting = Singleton<DataManager>.getInstance().ClientSeting;
+            ClientSetting setting = Singleton<DataManager>.getInstance().ClientSetting;
             // Any mode other than FullManual or HalfAuto shows the full-auto text.
             if (setting.PlayMode == PlayMode.FullManual)
             {
@@ -211,7 +211,7 @@ namespace ClientLogic
 
         private void OnMoveToggleChange(bool toggleValue)
         {
-            Singleton<DataManager>.getInstance().ClientSeting.ChangeMoveModel(toggleValue);
+            Singleton<DataManager>.getInstance().ClientSetting.ChangeMoveModel(toggleValue);
         }
 
         /// <summary>

@@ -2,6 +2,6 @@ namespace ClientLogic
 {
     public class DataManager
     {
-        public ClientSetting ClientSeting { get; set; } = new ClientSetting();
+        public ClientSetting ClientSetting { get; set; } = new ClientSetting();
     }
 }

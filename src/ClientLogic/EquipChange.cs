@@ -96,7 +96,7 @@ namespace ClientLogic
             Common.Player player = Global.MainMeManager.MainPlayer;
             // The equip hint dialog shows only after the OperateGuide02 group, before the
             // EquipGuide group is finished, and once step EquipGuide04 is done.
-            if (player.isCompletedGroupGuide("OperateGuide02") && !player.isCompletedGroupGuide("EquipGuide") && player.isIsCompletedTempGuide("EquipGuide04"))
+            if (player.isCompletedGroupGuide("OperateGuide02") && !player.isCompletedGroupGuide("EquipGuide") && player.isCompletedTempGuide("EquipGuide04"))
             {
                 NotifyDialogManager dialog = GuiManager.Instance.Open(NotifyDialogManager.GuiName) as NotifyDialogManager;
                 dialog.SetDialog(100160, true);
@@ -320,7 +320,7 @@ namespace ClientLogic
                     {
                         player.addCompletedTempGuide("EquipGuide06");
                         EquipChange.myInstance.Close();
-                        if (player.isIsCompletedTempGuide("EquipGuide06"))
+                        if (player.isCompletedTempGuide("EquipGuide06"))
                         {
                             Guide.ShowGuide("EquipGuide07", null, () =>
                             {
@@ -413,7 +413,7 @@ namespace ClientLogic
         {
             myScrollIndexCallback1s = loopVerticalScrollRect.GetComponentsInChildren<ScrollIndexCallback1>(true);
 
-            int c = 0;
+            int index = 0;
             bool result = false;
             int oldCount = myItemIndexs.Count;
 
@@ -424,15 +424,15 @@ namespace ClientLogic
             foreach (var cScrollIndexCallback1 in myScrollIndexCallback1s)
             {
                 newItemIndexs.Add(cScrollIndexCallback1.myIndex);
-                if (oldCount > c)
+                if (oldCount > index)
                 {
-                    if (myItemIndexs[c] != newItemIndexs[c])
+                    if (myItemIndexs[index] != newItemIndexs[index])
                     {
                         result = true;
                         
                     }
                 }
-                c++;
+                index++;
             }
 
             if (oldCount != newCount)

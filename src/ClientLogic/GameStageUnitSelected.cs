@@ -17,7 +17,7 @@ namespace ClientLogic
 
         public override void OnCellClicked(Cell cell)
         {
-            if (Singleton<DataManager>.getInstance().ClientSeting.IsDoubleConfirm() && cell != markedCell && unit.GetReachableCells(cellGrid).ContainsKey(cell))
+            if (Singleton<DataManager>.getInstance().ClientSetting.IsDoubleConfirm() && cell != markedCell && unit.GetReachableCells(cellGrid).ContainsKey(cell))
             {
                 markedCell = cell;
                 CombatGui.ShowConsole(string.Format("再次点击({0},{1})确认移动", cell.X, cell.Y));
@@ -37,7 +37,7 @@ namespace ClientLogic
                 cellGrid.GameStage = new GameStageUnitSelected(cellGrid, target);
                 return;
             }
-            if (Singleton<DataManager>.getInstance().ClientSeting.attackCheck == 1 && unit.CanAttack(target))
+            if (Singleton<DataManager>.getInstance().ClientSetting.attackCheck == 1 && unit.CanAttack(target))
             {
                 MessageBox.ShowMsg(string.Format("是否攻击{0}？", target.Role.Name), () => unit.Attack(target), () => { return; });
                 return;

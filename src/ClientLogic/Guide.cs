@@ -32,8 +32,8 @@ namespace ClientLogic
         {
             CsvRow row = GuideD.Instance.GetGuide(guideName);
             Player player = Global.MainMeManager.MainPlayer;
-            return row != null && Singleton<DataManager>.getInstance().ClientSeting.ShowTutorial
-                && !player.isIsCompletedTempGuide(guideName) && !player.isCompletedGroupGuide(row.Str("Group"));
+            return row != null && Singleton<DataManager>.getInstance().ClientSetting.ShowTutorial
+                && !player.isCompletedTempGuide(guideName) && !player.isCompletedGroupGuide(row.Str("Group"));
         }
 
         /// <summary>

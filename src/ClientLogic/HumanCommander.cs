@@ -14,7 +14,7 @@ namespace ClientLogic
         public override void Play(CellGrid cellGrid)
         {
             this.cellGrid = cellGrid;
-            if (Singleton<DataManager>.getInstance().ClientSeting.PlayMode == PlayMode.Auto)
+            if (Singleton<DataManager>.getInstance().ClientSetting.PlayMode == PlayMode.Auto)
             {
                 cellGrid.GameStage = new GameStageTurnChanging(cellGrid);
                 PlayAutomatically(cellGrid);
@@ -28,7 +28,7 @@ namespace ClientLogic
         /// </summary>
         public void OnUnitMoved(Unit unit)
         {
-            if (Singleton<DataManager>.getInstance().ClientSeting.PlayMode == PlayMode.HalfAuto)
+            if (Singleton<DataManager>.getInstance().ClientSetting.PlayMode == PlayMode.HalfAuto)
             {
                 AttackInRange(unit);
             }

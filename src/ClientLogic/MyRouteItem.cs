@@ -46,7 +46,7 @@ namespace ClientLogic
             // Values are start times in DateTime ticks, compared against DateTime.Now.Ticks below.
             Dictionary<int, long> routeTime = myPlayer.myRouteTime;
             long costTime = 0;
-            long finnalCostTime = 0;
+            long finalCostTime = 0;
             //检测已开始还是未开始
             if (routeTime.TryGetValue(myRouteTemplate.RouteID,out long time))
             {
@@ -82,7 +82,7 @@ namespace ClientLogic
                     //获取当前路线实际时间戳
                     costTime = (nowTime - date) / 10000000;
                     //获取当前路线限时时间戳
-                    finnalCostTime = Math.Min(costTime, maxCostTime);
+                    finalCostTime = Math.Min(costTime, maxCostTime);
                     // 5,400 s shows as "1小时30分". 50,000 s shows "13小时53分" while rewards stop at 12
                     // hours.
                     SetTextContent(myTimeText, string.Format("{0}小时{1}分", costTime / 3600, (costTime % 3600) / 60));
@@ -121,7 +121,7 @@ namespace ClientLogic
                 {
                     myItemAIcon.sprite = Resources.Load<Sprite>("sprite/item/item_" + resourceA[1]);
                 }
-                myItemAText.text = string.Format("{0}", (int)(finnalCostTime / 60) * resourceA[2] * myPlayer.GetRouteRoleCountById(myRouteTemplate.RouteID,resourceA[0]));
+                myItemAText.text = string.Format("{0}", (int)(finalCostTime / 60) * resourceA[2] * myPlayer.GetRouteRoleCountById(myRouteTemplate.RouteID,resourceA[0]));
                 List<int> resourceB = myResource[1];
                 //金币 钻石 邮票显示为常规
                 if (resourceB[1] >= 1000)
@@ -132,7 +132,7 @@ namespace ClientLogic
                 {
                     myItemBIcon.sprite = Resources.Load<Sprite>("sprite/item/item_" + resourceB[1]);
                 }
-                myItemBText.text = string.Format("{0}", (int)(finnalCostTime / 60) * resourceB[2] * myPlayer.GetRouteRoleCountById(myRouteTemplate.RouteID, resourceB[0]));
+                myItemBText.text = string.Format("{0}", (int)(finalCostTime / 60) * resourceB[2] * myPlayer.GetRouteRoleCountById(myRouteTemplate.RouteID, resourceB[0]));
                 myItemBIcon.gameObject.MySetActive(true);
             }
             else
@@ -141,7 +141,7 @@ namespace ClientLogic
                 // id.
                 List<int> resourceA = myResource[0];
                 myItemAIcon.sprite = Resources.Load<Sprite>("sprite/normal/normal_" + resourceA[1]);
-                myItemAText.text = string.Format("{0}", (int)(finnalCostTime / 60) * resourceA[2] * myPlayer.GetRouteRoleCountById(myRouteTemplate.RouteID, resourceA[0]));
+                myItemAText.text = string.Format("{0}", (int)(finalCostTime / 60) * resourceA[2] * myPlayer.GetRouteRoleCountById(myRouteTemplate.RouteID, resourceA[0]));
                 myItemBIcon.gameObject.MySetActive(false);
             }
         }

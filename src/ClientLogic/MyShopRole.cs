@@ -162,19 +162,19 @@ namespace ClientLogic
             myScrollIndexCallback1s = loopVerticalScrollRect.GetComponentsInChildren<ScrollIndexCallback1>(true);
             int index = 0;
             bool ret = false;
-            int len = myItemIndexs.Count;
-            int len2 = myScrollIndexCallback1s.Length;
+            int oldCount = myItemIndexs.Count;
+            int newCount = myScrollIndexCallback1s.Length;
             List<int> myIndexs = new List<int>();
             foreach (var item in myScrollIndexCallback1s)
             {
                 myIndexs.Add(item.myIndex);
-                if (len > index && myItemIndexs[index] != myIndexs[index])
+                if (oldCount > index && myItemIndexs[index] != myIndexs[index])
                 {
                     ret = true;
                 }
                 ++index;
             }
-            if (len != len2)
+            if (oldCount != newCount)
             {
                 myItemIndexs = myIndexs;
                 return true;
@@ -193,16 +193,16 @@ namespace ClientLogic
             {
                 return;
             }
-            RefreshItemInteral();
+            RefreshItemInternal();
         }
 
-        void RefreshItemInteral()
+        void RefreshItemInternal()
         {
             // Slot index = row × perColCount + column, so row 3, column 0 is ship 12. Every row
             // must hold at least perColCount item children.
             myScrollIndexCallback1s = loopVerticalScrollRect.GetComponentsInChildren<ScrollIndexCallback1>(true);
             //获取商店商品数量
-            int len = myShopList.Count;
+            int oldCount = myShopList.Count;
             MyShopRoleItem myShopRoleItem;
             foreach (var item in myScrollIndexCallback1s)
             {
@@ -213,7 +213,7 @@ namespace ClientLogic
                     myShopRoleItem = myShopRoleItems[i];
                     myShopRoleItem.gameObject.MySetActive(true);
                     //store没有商品时，不显示商品栏
-                    if (index < len)
+                    if (index < oldCount)
                     {
                         myShopRoleItem.SetShopRole(myShopList[index]);
                     }

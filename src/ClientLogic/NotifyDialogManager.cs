@@ -73,10 +73,10 @@ namespace ClientLogic
         public void SetDialog(int dialogId, bool canBlockGuide=true)
         {
             myDialogId = dialogId;
-            DialogTemplate dialogP = DialogD.Instance.GetDialogTemplate(myDialogId);
+            DialogTemplate dialogTemplate = DialogD.Instance.GetDialogTemplate(myDialogId);
             // An unknown id is only logged. No panel is activated and whatever was showing stays
             // as it was.
-            if (dialogP == null)
+            if (dialogTemplate == null)
             {
                 LogUtils.DebugPrintf(string.Format("{0} 不存在，请查看story.csv配置表", myDialogId), PrintfColor.Red);
                 return;

@@ -41,7 +41,7 @@ namespace ClientLogic
         {
             base.Init();
             CloseBtn.onClick.AddListener(OnClickReturn);
-            ClientSetting clientSetting = Singleton<DataManager>.getInstance().ClientSeting;
+            ClientSetting clientSetting = Singleton<DataManager>.getInstance().ClientSetting;
             // The three play-mode toggles mirror one PlayMode value. Exactly one should be on.
             ManualToggle.isOn = clientSetting.PlayMode == PlayMode.Manual;
             HalfAutoToggle.isOn = clientSetting.PlayMode == PlayMode.HalfAuto;
@@ -85,12 +85,12 @@ namespace ClientLogic
 
         void OnMoveToggleChange(bool toggleValue)
         {
-            Singleton<DataManager>.getInstance().ClientSeting.ChangeMoveModel(toggleValue);
+            Singleton<DataManager>.getInstance().ClientSetting.ChangeMoveModel(toggleValue);
         }
 
         void OnModelToggleChange(bool toggleValue)
         {
-            Singleton<DataManager>.getInstance().ClientSeting.ChangeUseModel(toggleValue);
+            Singleton<DataManager>.getInstance().ClientSetting.ChangeUseModel(toggleValue);
         }
 
         /// <summary>
@@ -100,7 +100,7 @@ namespace ClientLogic
         /// </summary>
         void OnPlayModeChange(bool value)
         {
-            ClientSetting clientSetting = Singleton<DataManager>.getInstance().ClientSeting;
+            ClientSetting clientSetting = Singleton<DataManager>.getInstance().ClientSetting;
             if (ManualToggle.isOn)
             {
                 clientSetting.PlayMode = PlayMode.Manual;
@@ -117,7 +117,7 @@ namespace ClientLogic
 
         void OnAttackCheckChange(bool value)
         {
-            Singleton<DataManager>.getInstance().ClientSeting.ChangeAttackCheck(value);
+            Singleton<DataManager>.getInstance().ClientSetting.ChangeAttackCheck(value);
         }
 
         void OnClickReturn()

@@ -60,7 +60,7 @@ namespace ClientLogic
 
         private void ShowGuide()
         {
-            if (Singleton<DataManager>.getInstance().ClientSeting.ShowTutorial == false)
+            if (Singleton<DataManager>.getInstance().ClientSetting.ShowTutorial == false)
             {
                 return;
             }
@@ -68,7 +68,7 @@ namespace ClientLogic
             // while tutorials are enabled.
             if (Guide.CanShowGuide("SupportGuide10"))
             {
-                Singleton<DataManager>.getInstance().ClientSeting.PlayMode = PlayMode.Manual;
+                Singleton<DataManager>.getInstance().ClientSetting.PlayMode = PlayMode.Manual;
                 NotifyDialogManager.ShowDialog(100179);
             }
         }

@@ -94,7 +94,7 @@ namespace ClientLogic
 
         public void RefreshLabel()
         {
-            ClientSetting setting = Singleton<DataManager>.getInstance().ClientSeting;
+            ClientSetting setting = Singleton<DataManager>.getInstance().ClientSetting;
             List<string> parts = new List<string> { string.Format("({0},{1})", Cell.X, Cell.Y) };
             if (setting.showShipName == 1)
             {

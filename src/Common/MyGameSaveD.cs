@@ -29,7 +29,7 @@ namespace Common
             SaveData data = new SaveData
             {
                 Player = player,
-                Settings = Singleton<DataManager>.getInstance().ClientSeting,
+                Settings = Singleton<DataManager>.getInstance().ClientSetting,
                 Equips = player.myEquips.ToDictionary(e => e.Key, e => e.Value.Amount),
                 Roles = player.myRoles.Select(r => SaveRole(r, "Main"))
                     .Concat(player.myGuardRoles.Select(r => SaveRole(r, "Guard")))
@@ -50,7 +50,7 @@ namespace Common
                 return NewPlayer();
             }
             SaveData data = JsonSerializer.Deserialize<SaveData>(File.ReadAllText(SavePath), options);
-            Singleton<DataManager>.getInstance().ClientSeting = data.Settings;
+            Singleton<DataManager>.getInstance().ClientSetting = data.Settings;
             Player player = data.Player;
             foreach (KeyValuePair<int, int> equip in data.Equips)
             {

@@ -253,7 +253,7 @@ namespace Common
             return myCompletedGroupGuides.Contains(group);
         }
 
-        public bool isIsCompletedTempGuide(string guide)
+        public bool isCompletedTempGuide(string guide)
         {
             return myCompletedTempGuides.Contains(guide);
         }

@@ -58,7 +58,7 @@ namespace Common
         /// Moves to the sub-chapter after the given one, or to the first of the next main chapter.
         /// The last chapter stays as it is.
         /// </summary>
-        public void CalCNextChapter(ref int mainChapter, ref int subChapter)
+        public void CalcNextChapter(ref int mainChapter, ref int subChapter)
         {
             List<int> subChapters = GetAllSubChapters(mainChapter);
             int index = subChapters.IndexOf(subChapter);

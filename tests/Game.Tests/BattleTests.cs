@@ -99,7 +99,7 @@ namespace Game.Tests
         {
             GameHost host = StartBattle(1125, RoomType.Battle, 11101);
             Dismiss(host);
-            Singleton<DataManager>.getInstance().ClientSeting.ChangeMoveModel(true);
+            Singleton<DataManager>.getInstance().ClientSetting.ChangeMoveModel(true);
             host.Click("CombatField/CellGrid/Units/U1");
             host.Click("CombatField/CellGrid/Cells/3,4");
             Assert.Equal("再次点击(3,4)确认移动", TextAt("UI/CombatGui/ConsoleText"));
@@ -191,7 +191,7 @@ namespace Game.Tests
         public void ThePlayModeButtonCyclesManualHalfAutoAndAuto()
         {
             GameHost host = StartBattle(1125, RoomType.Battle, 11101);
-            ClientSetting setting = Singleton<DataManager>.getInstance().ClientSeting;
+            ClientSetting setting = Singleton<DataManager>.getInstance().ClientSetting;
             setting.PlayMode = PlayMode.Manual;
             host.Click("UI/CombatGui/ModeBtn");
             Assert.Equal("手动移动+自动攻击", TextAt("UI/CombatGui/ModeBtn/ModeText"));
@@ -206,7 +206,7 @@ namespace Game.Tests
         public void InHalfAutoAMovedShipAttacksByItself()
         {
             GameHost host = StartBattle(1125, RoomType.Battle, 11101);
-            Singleton<DataManager>.getInstance().ClientSeting.PlayMode = PlayMode.HalfAuto;
+            Singleton<DataManager>.getInstance().ClientSetting.PlayMode = PlayMode.HalfAuto;
             Dismiss(host);
             UnitOf(1103).Place(Cell.FindCell(Grid.Cells, 4, 4));
             UnitOf(1).HitRateBonus = 1000;
@@ -219,7 +219,7 @@ namespace Game.Tests
         public void TheSettingsScreenChangesSettingsAndMusicFollowsAtOnce()
         {
             GameHost host = StartBattle(1125, RoomType.Battle, 11101);
-            ClientSetting setting = Singleton<DataManager>.getInstance().ClientSeting;
+            ClientSetting setting = Singleton<DataManager>.getInstance().ClientSetting;
             AudioSource music = Grid.GetComponent<AudioSource>();
             Assert.True(music.isPlaying);
             host.Click("UI/CombatGui/SettingBtn");

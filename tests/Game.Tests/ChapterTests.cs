@@ -149,9 +149,9 @@ namespace Game.Tests
             host.Click("UI/MainGui/myChapterBtn");
             Assert.False(GuiManager.Instance.GetGui(Guide.GuiName).IsOpened);
 
-            Singleton<DataManager>.getInstance().ClientSeting.ShowTutorial = false;
+            Singleton<DataManager>.getInstance().ClientSetting.ShowTutorial = false;
             Assert.False(GuideD.Instance.TryGuide("OperateGuide04"));
-            Singleton<DataManager>.getInstance().ClientSeting.ShowTutorial = true;
+            Singleton<DataManager>.getInstance().ClientSetting.ShowTutorial = true;
             Assert.True(GuideD.Instance.TryGuide("OperateGuide04"));
         }
 

@@ -58,9 +58,9 @@ namespace Game.Tests
             Role ship = player.myRoles[0];
             player.DoEquip(ship, player.GetEquipListByType(1).Single(), 0);
             player.MyCompletedMainChapter = 1;
-            Singleton<DataManager>.getInstance().ClientSeting.ChangeShowShipHp(false);
+            Singleton<DataManager>.getInstance().ClientSetting.ChangeShowShipHp(false);
             MyGameSaveD.Instance.SaveAllData();
-            Singleton<DataManager>.getInstance().ClientSeting.ChangeShowShipHp(true);
+            Singleton<DataManager>.getInstance().ClientSetting.ChangeShowShipHp(true);
 
             Player loaded = MyGameSaveD.Instance.LoadAllData();
 
@@ -69,7 +69,7 @@ namespace Game.Tests
             Assert.Equal(3, loaded.GetPropertyAmount(101));
             Assert.Equal(1, loaded.MyCompletedMainChapter);
             Assert.Same(loaded, loaded.myBackupRoles[0].myPlayer);
-            Assert.Equal(0, Singleton<DataManager>.getInstance().ClientSeting.showShipHp);
+            Assert.Equal(0, Singleton<DataManager>.getInstance().ClientSetting.showShipHp);
         }
     }
 }

@@ -19,7 +19,7 @@ namespace Game.Tests
         {
             Application.persistentDataPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-" + System.Guid.NewGuid());
             // A new process would start with default settings and no queued story.
-            Singleton<DataManager>.getInstance().ClientSeting = new ClientSetting();
+            Singleton<DataManager>.getInstance().ClientSetting = new ClientSetting();
             ((System.Collections.Generic.Queue<int>)typeof(NotifyStory).GetField("storyIdQueue",
                 System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
             return GameHost.Boot();
