@@ -34,7 +34,7 @@ public class ScrollIndexCallback1 : MonoBehaviour
         float g = 0.0f;
         float b = 0.0f;
         int i = (int)(progress * 6);
-        float f = (float)(progress * 6) - i;
+        float f = progress * 6 - i;
         float q = 1 - f;
 
         switch (i % 6)

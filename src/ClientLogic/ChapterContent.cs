@@ -198,7 +198,7 @@ namespace ClientLogic
 				{
 					// Slot index is row * perColCount + column; for example, row 2, column 1 gives
 					// 7.
-					int index = script.myIndex * perColCount + (int)i;
+					int index = script.myIndex * perColCount + i;
 					var item = this.chapterContentItems[i];
 	                GameObjectD.MySetActive(item.gameObject, true);
 					// Slots past the end get -1, -1, which makes ChapterItem hide its button while

@@ -158,7 +158,7 @@ namespace ClientLogic
 
                 myIcon.sprite = Resources.Load<Sprite>("sprite/equip/equip_" + target.Icon);
 
-                myQualityFlag.sprite = Resources.Load<Sprite>("sprite/normal/quality_" + (int)target.Quality);
+                myQualityFlag.sprite = Resources.Load<Sprite>("sprite/normal/quality_" + target.Quality);
                 SetTextContent(myNameText, target.Name);
                 SetTextContent(myTypeText, target.EquipTypeName);
                 SetTextContent(myNumText, string.Format("x{0}", target.Amount));

@@ -69,7 +69,7 @@ namespace ClientLogic
             recycleAmount = 1;
             myIcon.sprite = Resources.Load<Sprite>("sprite/equip/equip_" + equip.Icon);
 
-            myQualityFlag.sprite = Resources.Load<Sprite>("sprite/normal/quality_" + (int)equip.Quality);
+            myQualityFlag.sprite = Resources.Load<Sprite>("sprite/normal/quality_" + equip.Quality);
             SetTextContent(myNameText, equip.Name);
             SetTextContent(myTypeText, equip.EquipTypeName);
 

@@ -62,7 +62,7 @@ namespace ClientLogic
             if (equip!=null)
             {
                 myIcon.sprite = Resources.Load<Sprite>("sprite/equip/equip_" + equip.Icon);
-                myQualityFlag.sprite = Resources.Load<Sprite>("sprite/normal/quality_" + (int)equip.Quality);
+                myQualityFlag.sprite = Resources.Load<Sprite>("sprite/normal/quality_" + equip.Quality);
 
                 // Attack equipment shows the weapon block; anything else shows the attribute list.
                 GameObjectD.MySetActive(MyWeaponGameObject, equip.EquipTemplate.IsAttackEquip());

@@ -25,7 +25,7 @@ namespace ClientLogic
         //获得线路数据
         RouteTemplate myRouteTemplate;
         //最大路线时限
-        int maxCostTime = 12 * 3600;
+        int maxCostTime = Player.MaxRouteSeconds;
 
         private void Awake()
         {
@@ -80,7 +80,7 @@ namespace ClientLogic
                     // the time capped at maxCostTime (43,200 s), but the shown time is not capped.
                     long nowTime = DateTime.Now.Ticks;
                     //获取当前路线实际时间戳
-                    costTime = (nowTime - date) / 10000000;
+                    costTime = (nowTime - date) / TimeSpan.TicksPerSecond;
                     //获取当前路线限时时间戳
                     finalCostTime = Math.Min(costTime, maxCostTime);
                     // 5,400 s shows as "1小时30分". 50,000 s shows "13小时53分" while rewards stop at 12

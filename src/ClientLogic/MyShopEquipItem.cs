@@ -46,7 +46,7 @@ namespace ClientLogic
                 EquipTemplate myET = PropertyD.Instance.GetPropertyTemplate<EquipTemplate>(myClassId);
                 myBackGround.gameObject.MySetActive(true);
                 myIcon.sprite = Resources.Load<Sprite>("sprite/equip/equip_" + myET.Icon);
-                myQualityFlag.sprite= Resources.Load<Sprite>("sprite/normal/quality_" + (int)myET.Quality);
+                myQualityFlag.sprite= Resources.Load<Sprite>("sprite/normal/quality_" + myET.Quality);
                 SetTextContent(myNameText, myET.Name);
                 // Shows how many of this equipment the player already owns.
                 SetTextContent(myNumText, string.Format("{0}", Global.MainMeManager.MainPlayer.GetPropertyAmount(myClassId)));

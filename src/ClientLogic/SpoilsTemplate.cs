@@ -28,7 +28,7 @@ namespace ClientLogic
                 Equip equip = PropertyD.Instance.CreatePropertyEntity<Equip>(this.data.id);
                 GameObjectD.MySetActive(myQualityFlag.gameObject, true);
                 Icon.sprite = Resources.Load<Sprite>("sprite/equip/equip_" + equip.Icon);
-                myQualityFlag.sprite = Resources.Load<Sprite>("sprite/normal/quality_" + (int)equip.Quality);
+                myQualityFlag.sprite = Resources.Load<Sprite>("sprite/normal/quality_" + equip.Quality);
 			}
 			if  (data.type == BonusType.Item)
 			{

@@ -456,7 +456,7 @@ namespace Common
             {
                 return 0;
             }
-            long seconds = Math.Min((DateTime.Now.Ticks - startTime) / 10000000, MaxRouteSeconds);
+            long seconds = Math.Min((DateTime.Now.Ticks - startTime) / TimeSpan.TicksPerSecond, MaxRouteSeconds);
             return (int)(seconds / 60) * resource[2] * GetRouteRoleCountById(route.RouteID, resource[0]);
         }
 

@@ -36,7 +36,7 @@ namespace Common
 		//返回毫秒
 		public long GetSystemTime ()
 		{
-			long ret = System.DateTime.Now.Ticks / 10000;
+			long ret = System.DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
 			// Never returns less than the previous call, even if the system clock is set back.
 			if (ret < PreTime)
 			{
