@@ -170,31 +170,24 @@ namespace ClientLogic
                     cellCostDic[cell][neigh] = neigh.MovementCost;
                 }
 
-                BattleHexagon hex;
-                if ((hex = cell as BattleHexagon) != null)
+                if (cell is BattleHexagon hex)
                 {
                     // Deep and shallow water are listed both under their own type and under Water.
                     // Land goes only under Land. Other ground types, and cells that are not
                     // BattleHexagon, are in no list.
                     if(hex.GroundType == GroundType.DeepWater)
                     {
-						{
-							moveTypeCells[MoveType.DeepWater].Add(cell);
-							moveTypeCells[MoveType.Water].Add(cell);
-						}
+                        moveTypeCells[MoveType.DeepWater].Add(cell);
+                        moveTypeCells[MoveType.Water].Add(cell);
                     }
                     else if(hex.GroundType == GroundType.ShallowWater)
                     {
-						{
-							moveTypeCells[MoveType.ShallowWater].Add(cell);
-							moveTypeCells[MoveType.Water].Add(cell);
-						}
+                        moveTypeCells[MoveType.ShallowWater].Add(cell);
+                        moveTypeCells[MoveType.Water].Add(cell);
                     }
                     else if(hex.GroundType == GroundType.Land)
                     {
-						{
-							moveTypeCells[MoveType.Land].Add(cell);
-						}
+                        moveTypeCells[MoveType.Land].Add(cell);
                     }
                     
                 }

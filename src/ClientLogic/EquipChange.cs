@@ -212,8 +212,7 @@ namespace ClientLogic
 
                 len.x = longestLength * ratio;
 
-                Vector2 pos;
-                pos = new Vector2();
+                Vector2 pos = new Vector2();
 
                 GameObjectD.MySetActive(myCurrentWeightImage.gameObject, true);
 

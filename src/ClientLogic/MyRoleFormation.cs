@@ -260,9 +260,7 @@ namespace ClientLogic
 
             foreach (var data in myScrollIndexCallback1s)
             {
-                MyRoleFormationItem[] backupItems;
-
-                backupItems = data.GetComponentsInChildren<MyRoleFormationItem>(true);
+                MyRoleFormationItem[] backupItems = data.GetComponentsInChildren<MyRoleFormationItem>(true);
 
                 for (int i = 0; i < this.perColCount; i++)
                 {

@@ -1,8 +1,6 @@
 using System.Collections;
-
-    using Common;
-
-    using UnityEngine;
+using Common;
+using UnityEngine;
 using UnityEngine.UI;
 
 namespace ClientLogic

@@ -63,11 +63,11 @@ namespace ClientLogic
 
             // These settings store 1 for shown. Any other value leaves the toggle off.
             ShowHpToggle.isOn = clientSetting.showShipHp == 1;
-            ShowHpToggle.onValueChanged.AddListener((bool value) => { clientSetting.ChangeShowShipHp(value); }); ;
+            ShowHpToggle.onValueChanged.AddListener((bool value) => { clientSetting.ChangeShowShipHp(value); });
             ShowNameToggle.isOn = clientSetting.showShipName == 1;
-            ShowNameToggle.onValueChanged.AddListener((bool value) => { clientSetting.ChangeShowShipName(value); }); ;
+            ShowNameToggle.onValueChanged.AddListener((bool value) => { clientSetting.ChangeShowShipName(value); });
             ShowTypeToggle.isOn = clientSetting.showShipType == 1;
-            ShowTypeToggle.onValueChanged.AddListener((bool value) => { clientSetting.ChangeShowTypeName(value); }); ;
+            ShowTypeToggle.onValueChanged.AddListener((bool value) => { clientSetting.ChangeShowTypeName(value); });
 
             //音乐音效
             DisPlaySound.isOn = clientSetting.DisplaySound;
