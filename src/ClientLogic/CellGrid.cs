@@ -362,7 +362,7 @@ namespace ClientLogic
 			
             if (player.MyRoomType == RoomType.Battle || player.MyRoomType == RoomType.Ectype)
             {
-                player.OnMissionBattleBeging(MapId);
+                player.OnMissionBattleBegin(MapId);
             }
         }
 
@@ -540,7 +540,7 @@ namespace ClientLogic
             }
 
             // 创建单位
-            Unit unit = this.unitGenerator.CreatNewUnits(cell, camp, unitId);
+            Unit unit = this.unitGenerator.CreateNewUnits(cell, camp, unitId);
             if (unit != null)
             {
                 // The course is applied as a rotation about z, and only when models are in use.

@@ -105,7 +105,7 @@ namespace ClientLogic
             }
         }
 
-        protected void AdjusteDefend(int camp, int delta, int unitId /* -1 = whole side */)
+        protected void AdjustDefend(int camp, int delta, int unitId /* -1 = whole side */)
         {
             foreach (Unit unit in UnitsOf(camp, unitId))
             {

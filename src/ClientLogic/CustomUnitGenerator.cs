@@ -29,7 +29,7 @@ namespace ClientLogic
             }
             foreach (List<int> enemy in stage.Enemies)
             {
-                units.Add(CreatNewUnits(Cell.FindCell(cells, enemy[1], enemy[2]), 1, enemy[0]));
+                units.Add(CreateNewUnits(Cell.FindCell(cells, enemy[1], enemy[2]), 1, enemy[0]));
             }
             return units;
         }
@@ -37,7 +37,7 @@ namespace ClientLogic
         /// <summary>
         /// Null for a unit id that unit.csv does not have.
         /// </summary>
-        public Unit CreatNewUnits(Cell cell, int camp, int unitId)
+        public Unit CreateNewUnits(Cell cell, int camp, int unitId)
         {
             CsvRow row = UnitD.Instance.GetUnit(unitId);
             if (row == null)

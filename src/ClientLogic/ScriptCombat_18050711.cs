@@ -752,7 +752,7 @@ namespace ClientLogic
             if (UnitDestory(14101))
             {
                 ShowStory(413006);
-                AdjusteDefend(1, 5, -1);
+                AdjustDefend(1, 5, -1);
                 return true;
             }
             return false;

@@ -109,7 +109,7 @@ namespace Common
             return dialog == null || !dialog.IsOpened || !dialog.IsDialogActive();
         }
 
-        public void OnMissionBattleBeging(int mapId)
+        public void OnMissionBattleBegin(int mapId)
         {
             LogUtils.Info("battle begins: " + mapId);
         }
