@@ -60,7 +60,6 @@ namespace ClientLogic
 
         void MyEventListener_onClick(GameObject go)
         {
-            bool isDialogActive = false;
             // A click on the body advances only when no choice buttons are visible. Otherwise a
             // button must be picked.
             foreach (Button btn in myButtonList)
@@ -89,10 +88,7 @@ namespace ClientLogic
             }
             else
             {
-                if (!isDialogActive)
-                {
-                    GameObjectD.MySetActive(gameObject, false);
-                }
+                GameObjectD.MySetActive(gameObject, false);
             }
         }
 
